@@ -9,12 +9,9 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using DLL_SecureLoadLibrary;
 using MIA.Classes;
 using MIA.Other;
 using MIA.UserControls;
-using MIA.Dialog;
-using MIA.Dialog.ShowMessage;
 
 namespace MIA
 {

@@ -232,6 +232,8 @@ namespace MIA
         private bool projectNotesEnabled;
         private static bool imageprinted;
 
+        private void InitializeComponent() { /* PLACEHOLDER: to be written */ }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

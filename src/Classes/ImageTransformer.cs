@@ -143,11 +143,11 @@ namespace MIA.Classes
 
         /// <summary>
         /// Both orders run the same steps. The only difference is whether the border frame is drawn
-        /// over the watermark or the watermark is drawn over the border.
+        /// over the watermark (BeforeAfter.After) or the watermark is drawn over the border.
         /// </summary>
         private System.Drawing.Image DeterminProcessOrder(System.Drawing.Image inImage)
         {
-                if (this.imageObject.ApplyBorderBeforeAfterWatermark == YesNo.Yes)
+                if (this.imageObject.ApplyBorderBeforeAfterWatermark == BeforeAfter.After)
                     return this.ProcessOrder_1_BorderAfterWatermark(inImage);
                 else
                     return this.ProcessOrder_1_BorderBeforeWatermark(inImage);
@@ -240,7 +240,7 @@ namespace MIA.Classes
                 else if (props.ResizeAndKeepAspectRatio == YesNo.Yes)
                 {
                     // user is keeping aspect ratio, hence the new size follows the chosen side
-                    if (props.ResizeBy == ResizeBy.None || props.ResizeBy == ResizeBy.Width)
+                    if (props.ResizeBy == ResizeBy.Height || props.ResizeBy == ResizeBy.Width)
                     {
                         // Arguments are passed as (width, height) here, but ResizeImage(img,
                         // height, width) below takes height first.
@@ -1024,7 +1024,7 @@ namespace MIA.Classes
             // Auto size tries the sizes from largest to smallest and keeps the first one whose
             // measured width fits the image. If none fits, the last font tried (6 pt) is still
             // used, while fontsize stays 72.
-            if (this.imageObject.WatermarkTextFontSize == EquateTo.Auto)
+            if (this.imageObject.WatermarkTextFontSize == WatermarkFontSize.Auto)
             {
                 //set the font size based on width
                 int[] fs = { 512, 400, 320, 300, 280, 256, 240, 220, 200, 175, 165, 150, 128, 96, 72, 56, 32, 16, 14, 12, 10, 8, 6 };
@@ -1110,9 +1110,9 @@ namespace MIA.Classes
             }
 
             SolidBrush sBrush = wmBrush;
-            // With WatermarkTextStyle set, the text is drawn with the dark brush instead of the
+            // With the LightBurn style, the text is drawn with the dark brush instead of the
             // white one.
-            if (this.imageObject.WatermarkTextStyle == YesNo.Yes)
+            if (this.imageObject.WatermarkTextStyle == WatermarkStyle.LightBurn)
             {
                  sBrush = shadowBrush;
             }

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+namespace MIA.Forms
+{
+    // PLACEHOLDER: to be written
+    public class About : Form { }
+}

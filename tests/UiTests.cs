@@ -40,8 +40,8 @@ namespace MIA.Tests
             // Settings, overlays and temporary pictures live under the user's folders: the tests
             // get folders of their own.
             string home = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mia-tests-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(home, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(home, "data"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(home, "config")).FullName);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(home, "data")).FullName);
             thread = new Thread(() =>
             {
                 Application.EnableVisualStyles();

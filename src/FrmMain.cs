@@ -60,7 +60,7 @@ namespace MIA
         #endregion
 
 
-        string PATH_TO_OVERLAYS = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Overlays\\";
+        string PATH_TO_OVERLAYS = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Overlays") + Path.DirectorySeparatorChar;
         ToolStripMenuItem projectPathsNotSetUpWarning = new ToolStripMenuItem("Project Folders are not set up...");
 
         private void RunActivationWindow()
@@ -180,7 +180,7 @@ namespace MIA
             imageObject.AddWatermarkImage = YesNo.Yes;
             // The menu item text is the file name, so the overlay path is rebuilt from the overlay
             // folder and that name.
-            imageObject.WatermarkImage = PATH_TO_OVERLAYS + "\\" + tsmi.Text;
+            imageObject.WatermarkImage = Path.Combine(PATH_TO_OVERLAYS, tsmi.Text);
 
 
             // Setting the selection to null first makes the property grid re-read every value from

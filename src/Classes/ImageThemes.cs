@@ -12,7 +12,7 @@ namespace MIA.Classes
         /// Overlay images such as Copy.png are resolved under the current user's roaming
         /// application data folder.
         /// </summary>
-        string OVERLAYS_DIR = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Overlays\\";
+        string OVERLAYS_DIR = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Overlays") + System.IO.Path.DirectorySeparatorChar;
 
         public ImageThemes()
         {

@@ -250,8 +250,8 @@ namespace MIA.Tests
                     props.WatermarkImageYPos = TopCenterBottom.Bottom;
                     Ui.Call(frm, "AddFileToBatch", new FileInfo(pic));
                     ListViewItem item = F<ListView>(frm, "listSource").Items[0];
-                    item.Selected = true;
                     item.Focused = true;
+                    item.Selected = true;
 
                     bool preselected = false;
                     Drive<PositionEditor>(d =>

@@ -30,7 +30,17 @@ namespace MIA.Tests
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             }, null);
-            if (!done.WaitOne(TimeSpan.FromMinutes(3))) throw new TimeoutException("UI body did not finish");
+            if (!done.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                string open = "";
+                foreach (Form f in Application.OpenForms)
+                {
+                    open += " [" + f.GetType().Name + ": " + f.Text;
+                    foreach (Control c in f.Controls) { open += " | " + c.Text; }
+                    open += "]";
+                }
+                throw new TimeoutException("UI body did not finish; open windows:" + open);
+            }
             if (error != null) throw new Exception("UI body failed", error);
         }
 

@@ -41,11 +41,6 @@ namespace MIA.Tests
             // The transformer's temporary file sits beside the application data folder.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             Directory.CreateDirectory(Dir);
-            // The test runner shadow-copies MIA.exe and its config but not the GDI stand-in, which
-            // Mono looks for beside MIA.exe.
-            string shadow = Path.Combine(Path.GetDirectoryName(typeof(ImageTransformer).Assembly.Location), "libmiagdi.so");
-            if (!File.Exists(shadow))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libmiagdi.so"), shadow);
             return (Bitmap)new ImageTransformer(p).Transform(source, Path.Combine(Dir, target), ex);
         }
 

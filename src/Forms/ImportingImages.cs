@@ -94,8 +94,16 @@ namespace MIA.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Importing images";
+            this.Load += new EventHandler(this.ImportingImages_Load);
             this.TopMost = true;
             this.ResumeLayout(false);
+        }
+
+        private void ImportingImages_Load(object sender, EventArgs e)
+        {
+            // Mono takes a title bar's height off the client area of a dialog without a control
+            // box, which cuts the button off; setting the size again once loaded restores it.
+            this.ClientSize = new Size(384, 96);
         }
 
         private void btnDone_Click(object sender, EventArgs e)

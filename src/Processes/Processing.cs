@@ -123,6 +123,7 @@ namespace MIA.Processes
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Processing";
+            this.Load += new EventHandler(this.Processing_Load);
             this.Shown += new EventHandler(this.Processing_Shown);
             this.ResumeLayout(false);
         }
@@ -130,6 +131,13 @@ namespace MIA.Processes
         public LinkedList<MemImage> getList()
         {
             return this.list;
+        }
+
+        private void Processing_Load(object sender, EventArgs e)
+        {
+            // Mono takes a title bar's height off the client area of a dialog without a control
+            // box, which cuts the button off; setting the size again once loaded restores it.
+            this.ClientSize = new Size(384, 96);
         }
 
         private void Processing_Shown(object sender, EventArgs e)

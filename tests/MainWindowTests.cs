@@ -247,21 +247,17 @@ namespace MIA.Tests
         public void EachThemeEntrySetsItsTheme()
         {
             string dir = Pictures();
-            Dictionary<string, ImageTheme> themes = new Dictionary<string, ImageTheme>
-            {
-                { "normalDefaultToolStripMenuItem", ImageTheme.Normal }, { "sStyleToolStripMenuItem1", ImageTheme.Old1890s },
-                { "toolStripMenuItem1", ImageTheme.Old1940s }, { "sepiaToneToolStripMenuItem", ImageTheme.SepiaDefault },
-                { "sStyleWithWatermarkToolStripMenuItem1", ImageTheme.Old1940sWatermark }, { "blackAndWhiteGrayscaleToolStripMenuItem", ImageTheme.GrayscalePhoto },
-                { "blackAndWhiteMonochromeToolStripMenuItem", ImageTheme.BlackAndWhitePhoto }, { "corprateAndWatermarkToolStripMenuItem", ImageTheme.CorprateCopy },
-                { "degAngleToolStripMenuItem", ImageTheme.CorprateCopySimple }, { "copyrightLogoCenterToolStripMenuItem", ImageTheme.CopyrightLogoDefaultCenter },
-                { "copyrightLogoToFitIToolStripMenuItem", ImageTheme.CopyrightLogoToFitCenter }, { "copyrightLogoBottomRightToolStripMenuItem", ImageTheme.CopyrightLogoDefaultBottomRight },
-                { "corporateWithCopyrightLogoToolStripMenuItem", ImageTheme.CorprateCopyWithCopyLogo }, { "copyrightLogoCenteredInImageToolStripMenuItem", ImageTheme.CopyrightLogoTextBasedCentered },
-                { "thumbnails100X100ToolStripMenuItem", ImageTheme.Thumbnails100X100 }, { "thumbnails20X20ToolStripMenuItem", ImageTheme.Thumbnails200X200 },
-                { "thumbnails10X10ToolStripMenuItem1", ImageTheme.Thumbnails10X10 }, { "thumbnails100X100ToolStripMenuItem1", ImageTheme.Thumbnails500X500 },
-                { "thumbnails100X100ToolStripMenuItem2", ImageTheme.Thumbnails640X800 }, { "shrinkBy50PercentToolStripMenuItem", ImageTheme.ShrinkBy50Percent },
-                { "shrinkBy75PercentToolStripMenuItem", ImageTheme.ShrinkBy75Percent }, { "reduceFileSizeMaintainQualityToolStripMenuItem", ImageTheme.ReduceSizeMaintainQuality },
-                { "reduceFileSizeLoseQualityToolStripMenuItem", ImageTheme.ReduceSizeAbuseQuality },
-            };
+            // Menu entry (~ stands for ToolStripMenuItem) = the theme its handler sets.
+            string themes = "normalDefault~=Normal sStyle~1=Old1890s toolStripMenuItem1=Old1940s sepiaTone~=SepiaDefault "
+                + "sStyleWithWatermark~1=Old1940sWatermark blackAndWhiteGrayscale~=GrayscalePhoto "
+                + "blackAndWhiteMonochrome~=BlackAndWhitePhoto corprateAndWatermark~=CorprateCopy degAngle~=CorprateCopySimple "
+                + "copyrightLogoCenter~=CopyrightLogoDefaultCenter copyrightLogoToFitI~=CopyrightLogoToFitCenter "
+                + "copyrightLogoBottomRight~=CopyrightLogoDefaultBottomRight corporateWithCopyrightLogo~=CorprateCopyWithCopyLogo "
+                + "copyrightLogoCenteredInImage~=CopyrightLogoTextBasedCentered thumbnails100X100~=Thumbnails100X100 "
+                + "thumbnails20X20~=Thumbnails200X200 thumbnails10X10~1=Thumbnails10X10 thumbnails100X100~1=Thumbnails500X500 "
+                + "thumbnails100X100~2=Thumbnails640X800 shrinkBy50Percent~=ShrinkBy50Percent "
+                + "shrinkBy75Percent~=ShrinkBy75Percent reduceFileSizeMaintainQuality~=ReduceSizeMaintainQuality "
+                + "reduceFileSizeLoseQuality~=ReduceSizeAbuseQuality";
             Ui.Run(() =>
             {
                 FrmMain m = Open();
@@ -269,11 +265,11 @@ namespace MIA.Tests
                 Select(m, 0);
                 // Live preview off while every entry is tried (Black & White needs the GDI stand-in).
                 Click(m, "toolbarLivePreviewToggle");
-                foreach (KeyValuePair<string, ImageTheme> theme in themes)
+                foreach (string[] theme in themes.Split(' ').Select(t => t.Replace("~", "ToolStripMenuItem").Split('=')))
                 {
-                    Click(m, theme.Key);
+                    Click(m, theme[0]);
                     ImageProperties expected = new ImageProperties();
-                    Ui.Call(Activator.CreateInstance(typeof(ImageProperties).Assembly.GetType("MIA.Classes.ImageThemes"), true), "SetTheme", expected, theme.Value);
+                    Ui.Call(Activator.CreateInstance(typeof(ImageProperties).Assembly.GetType("MIA.Classes.ImageThemes"), true), "SetTheme", expected, Enum.Parse(typeof(ImageTheme), theme[1]));
                     Assert.Equal(expected.PrintProperties(expected), Props(m).PrintProperties(Props(m)));
                 }
                 // The grid's Simple tab and the preview follow a theme.

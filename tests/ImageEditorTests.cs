@@ -17,8 +17,6 @@ namespace MIA.Tests
             {
                 string dir = Path.Combine(Path.GetTempPath(), "mia-editor-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
-                // The transformer's temporary file lives in the (redirected) application data folder.
-                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
                 string file = Path.Combine(dir, "in.png");
                 using (Bitmap bmp = new Bitmap(200, 100))
                 {

@@ -38,8 +38,6 @@ namespace MIA.Tests
 
         private static Bitmap Transform(ImageProperties p, Image source, string target = "out.png", ProcessImageExecuter ex = ProcessImageExecuter.Peek)
         {
-            // The transformer's temporary file sits beside the application data folder.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             Directory.CreateDirectory(Dir);
             return (Bitmap)new ImageTransformer(p).Transform(source, Path.Combine(Dir, target), ex);
         }

@@ -49,8 +49,6 @@ namespace MIA.Tests
 
         private static FrmMain Open()
         {
-            // A user's application data folder exists; the transformer's temporary files go there.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             FrmMain m = Ui.WithModals(f => Ui.Press(f, "OK"), () => new FrmMain(new string[0]));
             m.Show();
             return m;

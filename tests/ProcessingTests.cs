@@ -25,8 +25,6 @@ namespace MIA.Tests
 
         private static string NewDir()
         {
-            // ImageTransformer encodes through a file beside the (redirected) settings folder.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             string dir = Path.Combine(Path.GetTempPath(), "mia-proc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;

@@ -133,12 +133,7 @@ namespace MIA.Classes
         /// </summary>
         public static Image ReduceImageQuality(int quality, Image image, string codec)
         {
-            ImageCodecInfo encoder = null;
-            foreach (ImageCodecInfo info in ImageCodecInfo.GetImageEncoders())
-            {
-                if (info.MimeType == "image/" + codec)
-                    encoder = info;
-            }
+            ImageCodecInfo encoder = ImageTransformer.GetEncoderInfo("image/" + codec);
             EncoderParameters parameters = new EncoderParameters(1);
             parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
             MemoryStream stream = new MemoryStream();

@@ -1258,7 +1258,7 @@ namespace MIA.Classes
         /// </summary>
         /// <param name="mimeType"></param>
         /// <returns></returns>
-        static ImageCodecInfo GetEncoderInfo(String mimeType)
+        internal static ImageCodecInfo GetEncoderInfo(String mimeType)
         {
             int j;
             ImageCodecInfo[] encoders;

@@ -849,7 +849,7 @@ namespace MIA
         private void RefreshImagePreview()
         {
             if (listSource.SelectedItems.Count != 1) return;
-            string filename = listSource.FocusedItem.SubItems[4].Text;
+            string filename = GetSelectedFileName();
             // The picture is copied into a new Bitmap so the preview does not hold the source file
             // open.
             Bitmap or = new Bitmap(picOR.LoadFromFileNoLock(filename));

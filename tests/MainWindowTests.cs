@@ -166,13 +166,16 @@ namespace MIA.Tests
                 Ui.WithModals(Files(Path.Combine(dir, "c.png")), () => { Click(m, "toolbarAddImage"); return 0; });
                 Ui.WithModals(Files(Path.Combine(dir, "c.png")), () => { Click(m, "cmenuAddImage"); return 0; });
                 Assert.Equal(4, list.Items.Count);
-                // The back and forward buttons step through the list.
+                // The back and forward buttons step through the list, and the preview follows.
                 Select(m, 1);
                 Click(m, "toolStripButton3");
                 Assert.Equal(2, list.FocusedItem.Index);
+                Assert.Equal(new Size(40, 30), Preview(m).Size);
                 Click(m, "toolStripButton2");
+                Assert.Equal(new Size(20, 20), Preview(m).Size);
                 Click(m, "toolStripButton2");
                 Assert.Equal(0, list.FocusedItem.Index);
+                Assert.Equal(new Size(40, 30), Preview(m).Size);
                 // Remove asks first: No keeps the row, Yes removes it.
                 Ui.WithModals(f => Ui.Press(f, "No"), () => { Click(m, "toolbarDelete"); return 0; });
                 Assert.Equal(4, list.Items.Count);

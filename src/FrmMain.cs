@@ -996,6 +996,8 @@ namespace MIA
             // The document is shared across print, preview and page setup, so the printer chosen
             // here applies to all three.
             this.printDocument.PrinterSettings.DefaultPageSettings.PrinterSettings = this.pageSettings.PrinterSettings;
+            // Mono's print and preview dialogs each leave their own controller on the document.
+            this.printDocument.PrintController = new StandardPrintController();
 
             if (IsImageSelectedInSource() && MIA.Other.AppSettings.Default.PrintFileName == true)
             {

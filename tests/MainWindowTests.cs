@@ -341,22 +341,46 @@ namespace MIA.Tests
                 Ui.WithModals(f => Ui.Press(f, "OK"), () => { Click(m, "printToolStripMenuItem"); return 0; });
                 for (int i = 0; i < 60 && (!Directory.Exists(pdfs) || Directory.GetFiles(pdfs, "*.pdf").Length == before); i++) System.Threading.Thread.Sleep(500);
                 Assert.True(Directory.GetFiles(pdfs, "*.pdf").Length > before, "no PDF in " + pdfs);
-                // The preview dialog opens from the menu; its pages show the picture, or the settings text.
+                int printed = Directory.GetFiles(pdfs, "*.pdf").Length;
+                // The preview dialog opens from the menu and draws its page there; it prints nothing.
                 List<string> shown = new List<string>();
-                Ui.WithModals(f => { shown.Add(f.GetType().Name); f.Close(); return true; }, () => { Click(m, "printPreviewToolStripMenuItem"); return 0; });
-                Assert.Equal(new[] { "PrintPreviewDialog" }, shown);
+                PreviewPageInfo[] drawn = null;
+                Image first = null;
+                Ui.WithModals(f =>
+                {
+                    shown.Add(f.GetType().Name);
+                    drawn = Ui.Field<PreviewPageInfo[]>(All(f).OfType<PrintPreviewControl>().Single(), "page_infos");
+                    if (drawn == null) return false;
+                    first = drawn.Length > 0 ? new Bitmap(drawn[0].Image) : null;
+                    f.Close();
+                    return true;
+                }, () => { Click(m, "printPreviewToolStripMenuItem"); return 0; });
+                Assert.Equal(new[] { "PrintPreviewDialog" }, shown.Distinct());
+                for (int i = 0; i < 10 && Directory.GetFiles(pdfs, "*.pdf").Length == printed; i++) System.Threading.Thread.Sleep(500);
+                Assert.Equal(printed, Directory.GetFiles(pdfs, "*.pdf").Length);
+                // Printing after the preview goes to the printer again.
+                Ui.WithModals(f => Ui.Press(f, "OK"), () => { Click(m, "printToolStripMenuItem"); return 0; });
+                for (int i = 0; i < 60 && Directory.GetFiles(pdfs, "*.pdf").Length == printed; i++) System.Threading.Thread.Sleep(500);
+                Assert.Equal(printed + 1, Directory.GetFiles(pdfs, "*.pdf").Length);
+                // Its pages show the picture, or the settings text.
+                Func<Image, Func<Color, bool>, int> count = (image, c) =>
+                {
+                    Bitmap page = new Bitmap(image);
+                    int n = 0;
+                    for (int x = 0; x < page.Width; x += 2) for (int y = 0; y < page.Height / 2; y += 2) if (c(page.GetPixel(x, y))) n++;
+                    return n;
+                };
                 Func<Func<Color, bool>, int> pixels = c =>
                 {
                     PrintDocument doc = (PrintDocument)Ui.Call(m, "setupPrintDocument");
                     PreviewPrintController pc = new PreviewPrintController();
                     doc.PrintController = pc;
                     doc.Print();
-                    Bitmap page = new Bitmap(pc.GetPreviewPageInfo()[0].Image);
-                    int n = 0;
-                    for (int x = 0; x < page.Width; x += 2) for (int y = 0; y < page.Height / 2; y += 2) if (c(page.GetPixel(x, y))) n++;
-                    return n;
+                    return count(pc.GetPreviewPageInfo()[0].Image, c);
                 };
                 Func<Color, bool> red = c => c.R > 200 && c.G < 50 && c.B < 50;
+                Assert.Single(drawn);
+                Assert.True(count(first, red) > 0);
                 Assert.True(pixels(red) > 0);
                 AppSettings.Default.PrintImageSettings = true;
                 Assert.Equal(0, pixels(red));

@@ -337,11 +337,17 @@ namespace MIA.Tests
                 FrmMain m = Open();
                 Ui.Call(m, "AddFileToBatch", new FileInfo(Path.Combine(dir, "a.png")));
                 Select(m, 0);
-                int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Length : 0;
+                Func<int> pdfCount = () => Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Length : 0;
+                // The PDF count once it is no longer the known one, or after the given half seconds.
+                Func<int, int, int> pdfsAfter = (known, halfSeconds) =>
+                {
+                    for (int i = 0; i < halfSeconds && pdfCount() == known; i++) System.Threading.Thread.Sleep(500);
+                    return pdfCount();
+                };
+                int before = pdfCount();
                 Ui.WithModals(f => Ui.Press(f, "OK"), () => { Click(m, "printToolStripMenuItem"); return 0; });
-                for (int i = 0; i < 60 && (!Directory.Exists(pdfs) || Directory.GetFiles(pdfs, "*.pdf").Length == before); i++) System.Threading.Thread.Sleep(500);
-                Assert.True(Directory.GetFiles(pdfs, "*.pdf").Length > before, "no PDF in " + pdfs);
-                int printed = Directory.GetFiles(pdfs, "*.pdf").Length;
+                int printed = pdfsAfter(before, 60);
+                Assert.True(printed > before, "no PDF in " + pdfs);
                 // The preview dialog opens from the menu and draws its page there; it prints nothing.
                 List<string> shown = new List<string>();
                 PreviewPageInfo[] drawn = null;
@@ -356,12 +362,10 @@ namespace MIA.Tests
                     return true;
                 }, () => { Click(m, "printPreviewToolStripMenuItem"); return 0; });
                 Assert.Equal(new[] { "PrintPreviewDialog" }, shown.Distinct());
-                for (int i = 0; i < 10 && Directory.GetFiles(pdfs, "*.pdf").Length == printed; i++) System.Threading.Thread.Sleep(500);
-                Assert.Equal(printed, Directory.GetFiles(pdfs, "*.pdf").Length);
+                Assert.Equal(printed, pdfsAfter(printed, 10));
                 // Printing after the preview goes to the printer again.
                 Ui.WithModals(f => Ui.Press(f, "OK"), () => { Click(m, "printToolStripMenuItem"); return 0; });
-                for (int i = 0; i < 60 && Directory.GetFiles(pdfs, "*.pdf").Length == printed; i++) System.Threading.Thread.Sleep(500);
-                Assert.Equal(printed + 1, Directory.GetFiles(pdfs, "*.pdf").Length);
+                Assert.Equal(printed + 1, pdfsAfter(printed, 60));
                 // Its pages show the picture, or the settings text.
                 Func<Image, Func<Color, bool>, int> count = (image, c) =>
                 {

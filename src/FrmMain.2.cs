@@ -85,23 +85,23 @@ namespace MIA
                 // image
                 yPos += lineHeight + 1;
 
-                // yPos already holds the top margin, so the margin is subtracted twice. Example:
-                // top margin 100, printable height 900, line height 16, no file name: yPos = 100 +
-                // 17 + 17 = 134, so 766 is left for the image.
-                iPrintableHeight = (int)(printableHeight - yPos);
+                // yPos already holds the top margin, so the space left runs from yPos to the bottom
+                // margin. Example: top margin 100, printable height 900, line height 16, no file
+                // name: yPos = 100 + 17 + 17 = 134, so 866 is left for the image.
+                iPrintableHeight = (int)(marginBottom - yPos);
 
                 if (IsImageSelectedInSource())
                 {
                     // Reads the file from disk again, so the printed image is built from the
                     // source file, not from what the preview shows.
-                    Image image = System.Drawing.Image.FromFile(this.GetSelectedFileName());
+                    Image image = MemImage.LoadFromFileNoLock(this.GetSelectedFileName());
 
                     ImageTransformer transformer = new ImageTransformer();
-                    transformer.updateImageProps(imageObject);
+                    transformer.updateImageProps(new ImageProperties(imageObject));
                     // Uses Peek mode for printing. SaveImageAs uses Final.
                     image = transformer.Transform(image, "", ProcessImageExecuter.Peek);
 
-                    if ((AppSettings.Default.PrintFitToPage && image.Width >= printableWidth) || image.Height >= printableHeight)
+                    if (AppSettings.Default.PrintFitToPage && (image.Width >= printableWidth || image.Height >= printableHeight))
                     {
                         // Scales the image into the space left below the text, keeping the width
                         // limit of the margins.
@@ -111,6 +111,7 @@ namespace MIA
                     }
 
                     e.Graphics.DrawImage(image, (float)xPos, (float)yPos);
+                    image.Dispose();
                     GC.Collect();
                 }
             }
@@ -381,9 +382,8 @@ namespace MIA
             else if (prop.GetType() == typeof(float))
             {
                 valueType = "Float";
-                // Concatenation formats the float with the current culture, so the decimal
-                // separator in the file depends on the machine's locale.
-                valueVal = "" + ((float)prop);
+                // Written in the invariant culture, so the file reads back the same on any locale.
+                valueVal = "" + ((float)prop).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (prop.GetType() == typeof(SepiaTone))
             {
@@ -397,7 +397,7 @@ namespace MIA
             }
             else if (prop.GetType() == typeof(ImageBorderColors))
             {
-                valueType = "ImageBorderStyles";
+                valueType = "ImageBorderColors";
                 valueVal = "" + ((int)((ImageBorderColors)prop));
             }
             else if (prop.GetType() == typeof(byte))
@@ -467,6 +467,21 @@ namespace MIA
                 valueType = "SourceImageCodec";
                 valueVal = "" + ((int)((SourceImageCodec)prop));
             }
+            else if (prop.GetType() == typeof(BeforeAfter))
+            {
+                valueType = "BeforeAfter";
+                valueVal = "" + ((int)((BeforeAfter)prop));
+            }
+            else if (prop.GetType() == typeof(WatermarkStyle))
+            {
+                valueType = "WatermarkStyle";
+                valueVal = "" + ((int)((WatermarkStyle)prop));
+            }
+            else if (prop.GetType() == typeof(WatermarkFontSize))
+            {
+                valueType = "WatermarkFontSize";
+                valueVal = "" + ((int)((WatermarkFontSize)prop));
+            }
 
             xmlWriter.WriteStartElement("PropertyItem");
             xmlWriter.WriteStartAttribute("ID");
@@ -529,14 +544,13 @@ namespace MIA
             // With no resolver, DTDs and external entities named in the project file are never
             // fetched.
             xDoc.XmlResolver = null;
-            // Parsing happens outside the try block, so malformed XML throws to the caller and
-            // skips the CheckAndSetOptions call at the end.
-            xDoc.LoadXml(Text);
 
-            // A missing attribute throws here. The message box then shows it, and every node after
-            // it is skipped, including all property items if the failure comes earlier.
+            // Malformed XML or a missing attribute throws here. The message box then shows it, and
+            // every node after it is skipped, including all property items if the failure comes
+            // earlier.
             try
             {
+                xDoc.LoadXml(Text);
                 XmlNodeList texts = xDoc.SelectNodes("MIAProject/ProjectDetails/Description");
                 XmlNodeList options = xDoc.SelectNodes("MIAProject/ApplicationOptions/Option");
                 XmlNodeList files = xDoc.SelectNodes("MIAProject/Files/File");
@@ -760,6 +774,7 @@ namespace MIA
                     imageObject.WatermarkTextFont = ImageObjectReader.readFontName(value);
                     break;
                 case 38:
+                    imageObject.WatermarkTextStyle = (WatermarkStyle)ImageObjectReader.readInteger(value);
                     break;
                 case 39:
                     imageObject.WatermarkTextSubtle = ImageObjectReader.readIntegerToYesNo(value);
@@ -775,6 +790,9 @@ namespace MIA
                     break;
                 case 43:
                     imageObject.WatermarkTextFromEdge = ImageObjectReader.readIntegerToFromEdge(value);
+                    break;
+                case 44:
+                    imageObject.WatermarkTextFontSize = (WatermarkFontSize)ImageObjectReader.readInteger(value);
                     break;
             }
             // Clearing the selection and then setting it again makes the grid re-read every value
@@ -801,7 +819,7 @@ namespace MIA
             {
                 // Works on a copy, so the transform never touches the image the picture box holds.
                 Bitmap bmp = new Bitmap((Image)picOR.Image.Clone());
-                ImageTransformer imt = new ImageTransformer(imageObject, bmp, "", sfd.FileName, ProcessImageExecuter.Final, mode);
+                ImageTransformer imt = new ImageTransformer(new ImageProperties(imageObject), bmp, "", sfd.FileName, ProcessImageExecuter.Final, mode);
                 imt.Transform(bmp, sfd.FileName, ProcessImageExecuter.Final);
             }
         }

@@ -731,6 +731,7 @@ namespace MIA
             f.GetRectagularPosition();
             imageObject.WatermarkImageXPos = f.GetX();
             imageObject.WatermarkImageYPos = f.GetY();
+            f.Dispose();
             RefreshUI();
         }
 
@@ -751,9 +752,9 @@ namespace MIA
 
         private void menuImagesWatermarkImagesFromFile_Click(object sender, EventArgs e)
         {
-            // Passing "" as the not-found value means cancelling the dialog clears any existing
-            // watermark image rather than keeping it.
-            imageObject.WatermarkImage = dlgSelectImage("");
+            // Passing the current image as the not-found value means cancelling the dialog keeps
+            // any existing watermark image.
+            imageObject.WatermarkImage = dlgSelectImage(imageObject.WatermarkImage);
             RefreshUI();
         }
 

@@ -156,9 +156,10 @@ namespace MIA
                 if (fi.Extension == ".png" || fi.Extension.ToLower() == EXT_JPG)
                 {
                     number++;
-                    Image img = Image.FromFile(fi.FullName);
+                    Image full = Image.FromFile(fi.FullName);
                     // Each menu icon is a 32 by 32 thumbnail of the overlay.
-                    img = img.GetThumbnailImage(32, 32, null, System.IntPtr.Zero);
+                    Image img = full.GetThumbnailImage(32, 32, null, System.IntPtr.Zero);
+                    full.Dispose();
 
                     viewTemplateImageToolStripMenuItem.DropDownItems.Add(
 
@@ -852,7 +853,9 @@ namespace MIA
             string filename = GetSelectedFileName();
             // The picture is copied into a new Bitmap so the preview does not hold the source file
             // open.
-            Bitmap or = new Bitmap(picOR.LoadFromFileNoLock(filename));
+            Image loaded = picOR.LoadFromFileNoLock(filename);
+            Bitmap or = new Bitmap(loaded);
+            loaded.Dispose();
             if (livePreviewEnabled == false)
             {
                 picOR.Image = or;
@@ -861,6 +864,7 @@ namespace MIA
             // Peek mode runs the edits for preview only; nothing is written to the output folders.
             ImageTransformer img = new ImageTransformer(imageObject, or, "", "", ProcessImageExecuter.Peek, mode);
             Image transformed = img.Transform(or, imageObject);
+            or.Dispose();
             picOR.Image = transformed;
         }
 
@@ -1103,7 +1107,7 @@ namespace MIA
                 fH += fHeight;
             }
             // See whether there is another page to print
-            if (printDocument.Offset < printDocument.Text.GetUpperBound(0))
+            if (printDocument.Offset <= printDocument.Text.GetUpperBound(0))
             {
                 e.HasMorePages = true;
                 // The picture goes on the first page that still has text after it; imageprinted
@@ -1112,14 +1116,14 @@ namespace MIA
                 {
 
 
-                    Image img = Image.FromFile(GetSelectedFileName());
+                    Image img = MemImage.LoadFromFileNoLock(GetSelectedFileName());
                     ImageTransformer i1TRansformer = new ImageTransformer();
-                    i1TRansformer.updateImageProps(imageObject);
+                    i1TRansformer.updateImageProps(new ImageProperties(imageObject));
                     img = i1TRansformer.Transform(img, "", ProcessImageExecuter.Peek);
 
                     // The picture height is limited to the space left below the printed text,
                     // measured from the current line position fH.
-                    iPrintH = (int)(iPrintH - fH);
+                    iPrintH = (int)(bottom - fH);
 
                     if (MIA.Other.AppSettings.Default.PrintFitToPage)
                     {
@@ -1130,6 +1134,7 @@ namespace MIA
                     }
 
                     e.Graphics.DrawImage(img, (float)iX, fH);
+                    img.Dispose();
                     imageprinted = true;
                 }
             }

@@ -51,6 +51,10 @@ namespace MIA.Tests
                     }
                     editor.Close();
                 }
+                // A grid whose host listens to none of its events still takes a change.
+                ImageObjcetpropertyGrid1 alone = new ImageObjcetpropertyGrid1();
+                alone.SelectedObject = new ImageProperties();
+                Assert.True(alone.setTheme(ImageTheme.SepiaDefault));
             });
         }
     }

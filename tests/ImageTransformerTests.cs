@@ -220,9 +220,22 @@ namespace MIA.Tests
                 double[] centred = run(p => p.WatermarkTextCentered = YesNo.Yes);
                 double[] angled = run(p => { p.WatermarkTextCentered = YesNo.Yes; p.WatermarkTextAngleEnabled = YesNo.Yes; });
                 double[] flood = run(p => { p.WatermarkTextCentered = YesNo.Yes; p.WatermarkTextFloodFilled = YesNo.Yes; });
+                double[] atBottom = run(p => p.WatermarkTextFromEdge = DistanceFromEdge.Bottom);
                 Assert.True(bottom[1] > 100 && centred[1] > 50 && centred[1] < 100, bottom[1] + " " + centred[1]);
+                Assert.True(atBottom[0] > centred[0] / 2 && atBottom[1] > 100, atBottom[0] + " " + atBottom[1]);
                 Assert.True(Math.Abs(centred[4]) < 0.2 && angled[4] < -0.3, centred[4] + " " + angled[4]);
                 Assert.True(flood[0] > 2 * centred[0], flood[0] + " " + centred[0]);
+                // Flood fill draws with the chosen font and size: small text leaves thin strokes.
+                Bitmap small = Transform(Props(p =>
+                {
+                    p.AddWatermarkText = YesNo.Yes; p.WatermarkText = "Watermark"; p.WatermarkTextTransparent = YesNo.No; p.WatermarkTextFloodFilled = YesNo.Yes;
+                    p.WatermarkTextFontSize = WatermarkFontSize.UserSelected; p.WatermarkTextFont = new Font("Arial", 8);
+                }), src);
+                int text = Count(small, c => c.G > 200), thick = 0;
+                for (int y = 1; y < small.Height - 1; y++)
+                    for (int x = 1; x < small.Width - 1; x++)
+                        if (small.GetPixel(x, y).G > 200 && small.GetPixel(x - 1, y).G > 200 && small.GetPixel(x + 1, y).G > 200 && small.GetPixel(x, y - 1).G > 200 && small.GetPixel(x, y + 1).G > 200) thick++;
+                Assert.True(text > 500 && thick * 20 < text, text + " " + thick);
             });
         }
 
@@ -300,6 +313,7 @@ namespace MIA.Tests
         [Theory]
         [InlineData(DestImageCodec.SameAsOriginal, ".png", ".png", "89-50-4E-47")]
         [InlineData(DestImageCodec.SameAsOriginal, ".jpg", ".jpg", "FF-D8-FF")]
+        [InlineData(DestImageCodec.SameAsOriginal, ".tif", ".tif", "49-49-2A-00")]
         [InlineData(DestImageCodec.Jpeg, ".png", ".Jpg", "FF-D8-FF")]
         [InlineData(DestImageCodec.PNG, ".jpg", ".Png", "89-50-4E-47")]
         [InlineData(DestImageCodec.BMP, ".jpg", ".Bmp", "42-4D")]

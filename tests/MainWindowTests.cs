@@ -299,6 +299,9 @@ namespace MIA.Tests
                 AppSettings.Default.LastDestination = "/tmp";
                 AppSettings.Default.UseProjectPaths = true;
                 Props(m).BorderStyle = ImageBorderStyles.Thick;
+                Props(m).ApplyBorderBeforeAfterWatermark = BeforeAfter.After;
+                Props(m).WatermarkTextStyle = WatermarkStyle.LightBurn;
+                Props(m).WatermarkTextFontSize = WatermarkFontSize.UserSelected;
                 string whole = Path.Combine(dir, "p.miaproj"), props = Path.Combine(dir, "p.miaprop"), files = Path.Combine(dir, "p.miapics");
                 Ui.WithModals(Files(whole), () => { Click(m, "saveProjectToolStripMenuItem"); return 0; });
                 Ui.WithModals(Files(props), () => { Click(m, "savePropertiesOnlyToolStripMenuItem"); return 0; });
@@ -318,6 +321,9 @@ namespace MIA.Tests
                 Assert.Equal(dir, Ui.Field<ProjectSettings>(m, "ps").Source);
                 Assert.Equal(2, F<ListView>(m, "listSource").Items.Count);
                 Assert.Equal(ImageBorderStyles.Thick, Props(m).BorderStyle);
+                Assert.Equal(BeforeAfter.After, Props(m).ApplyBorderBeforeAfterWatermark);
+                Assert.Equal(WatermarkStyle.LightBurn, Props(m).WatermarkTextStyle);
+                Assert.Equal(WatermarkFontSize.UserSelected, Props(m).WatermarkTextFontSize);
                 m.Close();
             });
             AppSettings.Default.UseProjectPaths = useProjectPaths;
@@ -331,7 +337,7 @@ namespace MIA.Tests
         {
             string dir = Pictures();
             string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-            bool settings = AppSettings.Default.PrintImageSettings;
+            bool settings = AppSettings.Default.PrintImageSettings, fit = AppSettings.Default.PrintFitToPage;
             Ui.Run(() =>
             {
                 FrmMain m = Open();
@@ -374,18 +380,28 @@ namespace MIA.Tests
                     for (int x = 0; x < page.Width; x += 2) for (int y = 0; y < page.Height / 2; y += 2) if (c(page.GetPixel(x, y))) n++;
                     return n;
                 };
-                Func<Func<Color, bool>, int> pixels = c =>
+                Func<Image> render = () =>
                 {
                     PrintDocument doc = (PrintDocument)Ui.Call(m, "setupPrintDocument");
                     PreviewPrintController pc = new PreviewPrintController();
                     doc.PrintController = pc;
                     doc.Print();
-                    return count(pc.GetPreviewPageInfo()[0].Image, c);
+                    return pc.GetPreviewPageInfo()[0].Image;
                 };
+                Func<Func<Color, bool>, int> pixels = c => count(render(), c);
                 Func<Color, bool> red = c => c.R > 200 && c.G < 50 && c.B < 50;
                 Assert.Single(drawn);
                 Assert.True(count(first, red) > 0);
                 Assert.True(pixels(red) > 0);
+                // Fit to page: a tall picture reaches down to the bottom margin (one inch).
+                Picture(dir, "tall.png", 60, 3000, Color.Red);
+                Ui.Call(m, "AddFileToBatch", new FileInfo(Path.Combine(dir, "tall.png")));
+                F<ListView>(m, "listSource").Items[0].Selected = false;
+                Select(m, 1);
+                AppSettings.Default.PrintFitToPage = true;
+                Bitmap tall = new Bitmap(render());
+                int lowest = Enumerable.Range(0, tall.Height).Last(y => Enumerable.Range(0, tall.Width / 4).Any(x => red(tall.GetPixel(x, y))));
+                Assert.InRange(lowest, tall.Height - 112, tall.Height - 98);
                 AppSettings.Default.PrintImageSettings = true;
                 Assert.Equal(0, pixels(red));
                 Assert.True(pixels(c => c.R + c.G + c.B < 200) > 0);
@@ -396,6 +412,7 @@ namespace MIA.Tests
                 m.Close();
             });
             AppSettings.Default.PrintImageSettings = settings;
+            AppSettings.Default.PrintFitToPage = fit;
         }
 
         [Fact]

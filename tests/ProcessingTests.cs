@@ -134,6 +134,33 @@ namespace MIA.Tests
         }
 
         [Fact]
+        public void EveryImageOfABatchGetsTheRequestedSizeTurnAndContrast()
+        {
+            Ui.Run(() =>
+            {
+                string src = NewDir();
+                FrmMain frm = MainWithThree(src);
+                ImageProperties props = Ui.Field<ImageProperties>(frm, "imageObject");
+                props.ResizeBy = ResizeBy.Width; props.ResizeAndKeepAspectRatio = YesNo.No; props.Width = 30; props.Height = 16;
+                props.ArrangeRotate = RotateImage.Clockwise90deg; props.Effect = ImageEffect.Normal;
+                props.Brighten = YesNo.Yes; props.BrightenValue = 100; props.ContrastAdjustment = YesNo.Yes; props.ContrastValue = 1000;
+
+                Shown(Menu(frm, "menuImagesTransformAllImages_Click"), SURE, FREE);
+                Assert.Equal(2, Ui.Field<ListView>(frm, "listDest").Items.Count);
+                foreach (ListViewItem row in Ui.Field<ListView>(frm, "listDest").Items)
+                {
+                    using (Bitmap written = new Bitmap(row.SubItems[4].Text))
+                    {
+                        Assert.Equal(new Size(16, 30), written.Size);
+                        Assert.True(written.GetPixel(8, 15).R > 240, "brightened grey with contrast, got " + written.GetPixel(8, 15));
+                    }
+                }
+                Assert.Equal(new[] { 30, 16 }, new[] { props.Width, props.Height });
+                frm.Close();
+            });
+        }
+
+        [Fact]
         public void WithProjectPathsTheFilesLandInTheDestinationAndNoDestinationRunsNothing()
         {
             Ui.Run(() =>

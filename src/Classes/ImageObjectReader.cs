@@ -83,9 +83,9 @@ namespace MIA.Classes
         internal static float readFloatValue(string value)
         {
             float v = 0f;
-            // Uses the current culture, so a value written as "1.5" parses differently under
-            // cultures that use a comma decimal separator. It returns 0 when parsing fails.
-            float.TryParse(value, out v);
+            // Uses the invariant culture the project file is written in. It returns 0 when parsing
+            // fails.
+            float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v);
             return v;
         }
         internal static byte readByteValue(string value)

@@ -237,6 +237,8 @@ namespace MIA.Classes {
             WatermarkTextFloodFilled = inO.WatermarkTextFloodFilled;
             WatermarkTextAngleEnabled = inO.WatermarkTextAngleEnabled;
             WatermarkTextAngleX1Y2 = inO.WatermarkTextAngleX1Y2;
+            WatermarkTextAngleAdjust_Y = inO.WatermarkTextAngleAdjust_Y;
+            WatermarkTextAngleAdjust_X = inO.WatermarkTextAngleAdjust_X;
 
             WatermarkText = inO.WatermarkText;
             WatermarkTextSubtle = inO.WatermarkTextSubtle;
@@ -263,6 +265,7 @@ namespace MIA.Classes {
             Effect = inO.Effect;
             BorderStyle = inO.BorderStyle;
             BorderColor = inO.BorderColor;
+            ApplyBorderBeforeAfterWatermark = inO.ApplyBorderBeforeAfterWatermark;
 
             SepiaTone = inO.SepiaTone;
             Brighten = inO.Brighten;
@@ -275,6 +278,7 @@ namespace MIA.Classes {
             ResizePercentage = inO.ResizePercentage;
             GammaAdjustment = inO.GammaAdjustment;
             GammaValue = inO.GammaValue;
+            ContrastAdjustment = inO.ContrastAdjustment;
             ContrastValue = inO.ContrastValue;
             ArrangeFlipImage = inO.ArrangeFlipImage;
             ArrangeRotate = inO.ArrangeRotate;

@@ -125,8 +125,9 @@ namespace MIA.Classes
             this.startImage = SaveImage(startImage, this.newName, ex);
 
             #region obtain real-size
-            // Stores the dimensions of the final, re-encoded image back into the shared
-            // properties, so later readers see the output size rather than the requested size.
+            // Stores the dimensions of the final, re-encoded image back into the properties given
+            // to this transformer, so later readers see the output size rather than the requested
+            // size. Callers whose properties set the next image's size pass a copy.
             try
             {
                 this.imageObject.Height = this.startImage.Height;
@@ -463,6 +464,7 @@ namespace MIA.Classes
             }
             b.UnlockBits(Bmd);
             B.UnlockBits(Bmd2);
+            B.Dispose();
 
             return true;
         }
@@ -525,6 +527,7 @@ namespace MIA.Classes
             
             b.UnlockBits(Bmd);
             B.UnlockBits(Bmd2);
+            B.Dispose();
 
             return true;
         }
@@ -589,6 +592,7 @@ namespace MIA.Classes
             
             b.UnlockBits(Bmd);
             B.UnlockBits(Bmd2);
+            B.Dispose();
 
             return true;
         }
@@ -607,10 +611,10 @@ namespace MIA.Classes
             if (this.imageObject.BrightenValue == 0)
                 return image;
 
-            // BrightenValue is limited below to -400 before the matrix is built. A value of 0 is
+            // BrightenValue is limited to -400 to +400 before the matrix is built. A value of 0 is
             // skipped because it would not change the image.
             if (this.imageObject.BrightenValue > 400)
-                this.imageObject.BrightenValue = 800;
+                this.imageObject.BrightenValue = 400;
             if (this.imageObject.BrightenValue < -400)
                     this.imageObject.BrightenValue = -400;
 
@@ -663,6 +667,7 @@ namespace MIA.Classes
             imgAttr.SetGamma(gammaAsPcntg, ColorAdjustType.Bitmap);
             Graphics grphcs = Graphics.FromImage(originalImage);
             grphcs.DrawImage(originalImage, new Rectangle(0, 0, originalImage.Width, originalImage.Height), 0, 0, originalImage.Width, originalImage.Height, GraphicsUnit.Pixel, imgAttr);
+            grphcs.Dispose(); imgAttr.Dispose();
 
             System.GC.Collect(); // get rid of any unused objects
 
@@ -894,7 +899,7 @@ namespace MIA.Classes
             System.Drawing.Image watermarkImage;
             try
             {
-                watermarkImage = new Bitmap(imageObject.WatermarkImage);
+                watermarkImage = MemImage.LoadFromFileNoLock(imageObject.WatermarkImage);
 
                 if (this.imageObject.WatermarkImageSize == WatermarkImageSizeMode.StretchToFit)
                     watermarkImage = ResizeImage(watermarkImage, image.Height, image.Width);
@@ -976,6 +981,7 @@ namespace MIA.Classes
                new Rectangle(xPos,yPos,wmWidth,wmHeight),
                0, 0, wmWidth, wmHeight,
                GraphicsUnit.Pixel, imgAttr);
+            grphcs.Dispose(); imgAttr.Dispose(); watermarkImage.Dispose();
 
             return image;
             
@@ -1079,9 +1085,7 @@ namespace MIA.Classes
                     }
                     else Text += templateY;
 
-                    // Measurement uses Arial at the auto size, while the drawing below uses
-                    // textfont, which is the last font created.
-                    textfont = new Font("Arial", fontsize, sFontStyle);
+                    // Measured with textfont, the font the drawing below uses.
                     crSize = gphx.MeasureString(Text, textfont);
                 }
                 Text += Text;
@@ -1139,6 +1143,7 @@ namespace MIA.Classes
             }
             // Centre alignment places the text centred on wPosX, half the image width.
             gphx.DrawString(Text, textfont, sBrush, new PointF(wPosX, yPosFromBottom), drawformat);
+            gphx.Dispose(); textfont.Dispose(); shadowBrush.Dispose(); wmBrush.Dispose();
 
             return image;
         }
@@ -1146,7 +1151,8 @@ namespace MIA.Classes
         /// <summary>
         /// Gives the baseline y as height - offset - textHeight/2. Example: height 1000 with 10%
         /// and text 60 high gives 1000 - 100 - 30 = 870. Centred gives 500 - 30 = 470. Bottom uses
-        /// the full height as the offset, so y becomes -30. crSize is returned unchanged.
+        /// half the text height as the offset, so y becomes 940 and the text ends at the bottom
+        /// edge. crSize is returned unchanged.
         /// </summary>
         private SizeF WaterMarkSpacingFromEdge(System.Drawing.Image image2 , SizeF crSize, out float yPosFromBottom)
         {
@@ -1158,7 +1164,7 @@ namespace MIA.Classes
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge.Bottom)
             {
-                persent = image2.Height; yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                persent = (int)(crSize.Height / 2); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._01_Percent)
             {
@@ -1246,10 +1252,10 @@ namespace MIA.Classes
         /// <returns></returns>
         public static System.Drawing.Image readImageFromStream(string filename)
         {
-            // Opens the file read-only, so it can be deleted or overwritten on the next run.
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-            System.Drawing.Image img = System.Drawing.Image.FromStream(fs);
-            fs.Close();
+            // Reads the file into memory, so it can be deleted or overwritten on the next run; the
+            // image keeps reading from that memory stream, which stays open with it.
+            MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
+            System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
             return img;
         }
 
@@ -1364,7 +1370,7 @@ namespace MIA.Classes
         {
             ext = Path.GetExtension(ext);
             ext = ext.ToLower().Trim();
-            if (ext == ".tiff")
+            if (ext == ".tiff" || ext == ".tif")
                 return ImageFormat.Tiff;
             if (ext == ".bmp")
                 return ImageFormat.Bmp;

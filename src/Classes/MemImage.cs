@@ -12,13 +12,12 @@ namespace MIA.Classes
 		private Image image, thumbImage;
 
 		/// <summary>
-		/// Closes the stream before returning, so the file handle is not held open while the image
-		/// is in use.
+		/// Reads the file into memory first, so the file handle is not held open while the image
+		/// is in use; the image keeps reading from that memory stream, which stays open with it.
 		/// </summary>
 		public static Image LoadFromFileNoLock(string filename) {
-			FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-			Image img = Image.FromStream(fs);
-			fs.Close();
+			MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
+			Image img = Image.FromStream(ms);
 			return img;
 		}
 

@@ -131,7 +131,10 @@ namespace MIA.UserControls
             }
 
             props.Refresh();
-            onPropertyItemUpdated(this, "Values updated");
+            if (onPropertyItemUpdated != null)
+            {
+                onPropertyItemUpdated(this, "Values updated");
+            }
             // Subscribers get the whole list here. addStatusChange above may already have raised
             // this event during the same refresh.
             if (ReportsStatus)

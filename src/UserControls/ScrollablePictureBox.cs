@@ -389,15 +389,15 @@ namespace MIA.UserControls
         }
 
         /// <summary>
-        /// The returned image is not assigned to the control; the caller sets Image. FileMode.Open
-        /// means the file must already exist.
+        /// The returned image is not assigned to the control; the caller sets Image. The file must
+        /// already exist.
         /// </summary>
         public Image LoadFromFileNoLock(string filename)
         {
-            //Reading through a stream keeps the image file from being locked
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-            Image temp = Image.FromStream(fs);
-            fs.Close();
+            //Reading the file into memory keeps the image file from being locked; the image keeps
+            //reading from the memory stream, which stays open with it
+            MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
+            Image temp = Image.FromStream(ms);
 
             return temp;
         }

@@ -83,9 +83,10 @@ namespace MIA.Classes
         internal static float readFloatValue(string value)
         {
             float v = 0f;
-            // Uses the invariant culture the project file is written in. It returns 0 when parsing
-            // fails.
-            float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v);
+            // Uses the invariant culture the project file is written in, then the current culture
+            // that older files were written in. It returns 0 when parsing fails.
+            if (!float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v))
+                float.TryParse(value, out v);
             return v;
         }
         internal static byte readByteValue(string value)

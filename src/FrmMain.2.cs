@@ -818,9 +818,12 @@ namespace MIA
             if (dr == DialogResult.OK)
             {
                 // Works on a copy, so the transform never touches the image the picture box holds.
-                Bitmap bmp = new Bitmap((Image)picOR.Image.Clone());
+                Image copy = (Image)picOR.Image.Clone();
+                Bitmap bmp = new Bitmap(copy);
+                copy.Dispose();
                 ImageTransformer imt = new ImageTransformer(new ImageProperties(imageObject), bmp, "", sfd.FileName, ProcessImageExecuter.Final, mode);
-                imt.Transform(bmp, sfd.FileName, ProcessImageExecuter.Final);
+                imt.Transform(bmp, sfd.FileName, ProcessImageExecuter.Final).Dispose();
+                bmp.Dispose();
             }
         }
         #endregion

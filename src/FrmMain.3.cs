@@ -766,9 +766,11 @@ namespace MIA
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = FILTER_ACCEPTABLE_IMAGES;
             DialogResult dlgr = ofd.ShowDialog();
+            string chosen = ofd.FileName;
+            ofd.Dispose();
             if (dlgr == DialogResult.OK)
             {
-                return ofd.FileName;
+                return chosen;
             }
             return notFound;
         }

@@ -364,10 +364,10 @@ namespace MIA
             {
                 try
                 {
-                    // A null list means no results; the dialog is then not disposed here.
+                    // The dialog is disposed once its list is read; a null list means no results.
                     LinkedList<MemImage> list = ps.getList();
-                    if (list == null) return;
                     ps.Dispose();
+                    if (list == null) return;
                     // This is for ListView
                     foreach (MemImage info in list)
                     {

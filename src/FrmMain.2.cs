@@ -97,7 +97,7 @@ namespace MIA
                     Image image = MemImage.LoadFromFileNoLock(this.GetSelectedFileName());
 
                     ImageTransformer transformer = new ImageTransformer();
-                    transformer.updateImageProps(new ImageProperties(imageObject));
+                    transformer.updateImageProps(imageObject);
                     // Uses Peek mode for printing. SaveImageAs uses Final.
                     image = transformer.Transform(image, "", ProcessImageExecuter.Peek);
 
@@ -821,7 +821,7 @@ namespace MIA
                 Image copy = (Image)picOR.Image.Clone();
                 Bitmap bmp = new Bitmap(copy);
                 copy.Dispose();
-                ImageTransformer imt = new ImageTransformer(new ImageProperties(imageObject), bmp, "", sfd.FileName, ProcessImageExecuter.Final, mode);
+                ImageTransformer imt = new ImageTransformer(imageObject, bmp, "", sfd.FileName, ProcessImageExecuter.Final, mode);
                 imt.Transform(bmp, sfd.FileName, ProcessImageExecuter.Final).Dispose();
                 bmp.Dispose();
             }

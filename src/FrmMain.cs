@@ -1118,7 +1118,7 @@ namespace MIA
 
                     Image img = MemImage.LoadFromFileNoLock(GetSelectedFileName());
                     ImageTransformer i1TRansformer = new ImageTransformer();
-                    i1TRansformer.updateImageProps(new ImageProperties(imageObject));
+                    i1TRansformer.updateImageProps(imageObject);
                     img = i1TRansformer.Transform(img, "", ProcessImageExecuter.Peek);
 
                     // The picture height is limited to the space left below the printed text,

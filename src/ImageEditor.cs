@@ -208,7 +208,7 @@ namespace MIA
         /// </summary>
         private void SaveImageAs(string fileName)
         {
-            ImageTransformer imt = new ImageTransformer(new ImageProperties(this.imageObject), this.original, "", fileName, ProcessImageExecuter.Final, this.mode);
+            ImageTransformer imt = new ImageTransformer(this.imageObject, this.original, "", fileName, ProcessImageExecuter.Final, this.mode);
             imt.Transform(this.original, fileName, ProcessImageExecuter.Final);
         }
 

@@ -112,6 +112,10 @@ namespace MIA.Classes
             // The pipeline changes images in place (RotateFlip, gamma redraw, edge filters,
             // watermark drawing). Working on a clone keeps the caller's image unchanged.
             System.Drawing.Image image = (System.Drawing.Image)inImage.Clone();
+            // The steps and the size stored below write into this transformer's own copy of the
+            // properties, so the caller's, which the next image of a batch reads, keep the
+            // requested size.
+            this.imageObject = new ImageProperties(this.imageObject);
             this.startImage = image;
             this.newName = fullPathToFile;
             this.ex = ex;
@@ -125,9 +129,8 @@ namespace MIA.Classes
             this.startImage = SaveImage(startImage, this.newName, ex);
 
             #region obtain real-size
-            // Stores the dimensions of the final, re-encoded image back into the properties given
-            // to this transformer, so later readers see the output size rather than the requested
-            // size. Callers whose properties set the next image's size pass a copy.
+            // Stores the dimensions of the final, re-encoded image in this transformer's copy of the
+            // properties, so the output size does not replace the caller's requested size.
             try
             {
                 this.imageObject.Height = this.startImage.Height;
@@ -1025,11 +1028,10 @@ namespace MIA.Classes
             Font textfont = new Font("Arial", 12); SizeF crSize;
 
             crSize = new SizeF();
-            int fontsize = 72;
 
             // Auto size tries the sizes from largest to smallest and keeps the first one whose
             // measured width fits the image. If none fits, the last font tried (6 pt) is still
-            // used, while fontsize stays 72.
+            // used.
             if (this.imageObject.WatermarkTextFontSize == WatermarkFontSize.Auto)
             {
                 //set the font size based on width
@@ -1046,7 +1048,6 @@ namespace MIA.Classes
                     if ((ushort)crSize.Width <= (ushort)image.Width)
                     {
                         this.imageObject.WatermarkTextFontSizeApplied = fs[i] + "";
-                        fontsize = fs[i];
                         break;
                     }
                 }

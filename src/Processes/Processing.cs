@@ -187,9 +187,7 @@ namespace MIA.Processes
                 string outputPath = FileIOHelper.GetUniqueFileName(folder, Path.GetFileNameWithoutExtension(mim.Source) + newExt);
 
                 Image image = MemImage.LoadFromFileNoLock(mim.Source);
-                // Each image gets its own copy of the properties: Transform stores the output size in
-                // the properties it is given, which would otherwise resize the next image.
-                ImageTransformer transformer = new ImageTransformer(new ImageProperties(work.getProperties()), image, mim.Source, outputPath, work.Executer, this.mode);
+                ImageTransformer transformer = new ImageTransformer(work.getProperties(), image, mim.Source, outputPath, work.Executer, this.mode);
                 Image result = transformer.Transform(image, outputPath, work.Executer);
 
                 mim.OldWidth = image.Width + "";

@@ -4,7 +4,7 @@ namespace MIA
 
     public partial class FrmMain : Form
     {
-        private const int FILETER_PROJECT_INDEX = 3;
+        private const int FILTER_PROJECT_INDEX = 3;
         private const string APPURL = "http://www.fenlelin.com.au";
         private const string APPURLCONTACT = "support@fenlelin.com.au";
         private const string PROC_APPURLCONTACT = "mailto:support@fenlelin.com.au";

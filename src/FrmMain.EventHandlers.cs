@@ -81,13 +81,13 @@ namespace MIA
         {
             listSource.Items.Clear();
             ClearOR();
-            noSelectedItemsSOURCE(false);
+            EnableSelectedSourceCommands(false);
         }
         private void ClearDestList()
         {
             listDest.Items.Clear();
             ClearOR();
-            noSelectedItemsSOURCE(false);
+            EnableSelectedSourceCommands(false);
         }
 
         private void menuImagesImport_Click(object sender, EventArgs e)
@@ -374,7 +374,7 @@ namespace MIA
         }
         private void listSource_Leave(object sender, EventArgs e)
         {
-            noSelectedItemsSOURCE(false);
+            EnableSelectedSourceCommands(false);
         }
         private void listSource_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -666,7 +666,7 @@ namespace MIA
 
         private void saveProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Save(true, true, FILTER_ProjectfileTYPES, 3);
+            Save(true, true, FILTER_ProjectfileTYPES, FILTER_PROJECT_INDEX);
         }
 
         private void copyImageToolStripMenuItem_Click(object sender, EventArgs e)

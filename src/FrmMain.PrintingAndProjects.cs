@@ -44,7 +44,7 @@ namespace MIA
             float yPos = (int)marginTop;
             float xPos = (int)marginLeft;
 
-            string theFileName = theFileName = "";
+            string theFileName = "";
             Font font = new Font("Arial", 10);
             float lineHeight = font.GetHeight(e.Graphics);
 
@@ -52,7 +52,7 @@ namespace MIA
             if (IsImageSelectedInSource() && AppSettings.Default.PrintFileName)
             {
                 theFileName = this.GetSelectedFileName();
-                e.Graphics.DrawString(theFileName, font, Brushes.Black, (float)xPos, (float)yPos);
+                e.Graphics.DrawString(theFileName, font, Brushes.Black, xPos, yPos);
                 yPos += lineHeight;
             }
 
@@ -67,7 +67,7 @@ namespace MIA
                 // properties
                 foreach (string s in theProperties)
                 {
-                    e.Graphics.DrawString(s, font, Brushes.Black, (float)xPos, (float)yPos);
+                    e.Graphics.DrawString(s, font, Brushes.Black, xPos, yPos);
                     yPos += lineHeight;
                 }
 
@@ -76,7 +76,7 @@ namespace MIA
                 if (AppSettings.Default.PrintFileName)
                 {
                     String projectDetails = txtProjectDetails.Text + ".\r\n" + txtProjectDetails2.Text;
-                    e.Graphics.DrawString(projectDetails, font, Brushes.Black, (float)xPos, (float)yPos);
+                    e.Graphics.DrawString(projectDetails, font, Brushes.Black, xPos, yPos);
                     yPos += lineHeight;
                 }
             }
@@ -110,7 +110,7 @@ namespace MIA
                         image = transformer.ResizeImage(image, newSize.Height, newSize.Width);
                     }
 
-                    e.Graphics.DrawImage(image, (float)xPos, (float)yPos);
+                    e.Graphics.DrawImage(image, xPos, yPos);
                     image.Dispose();
                     GC.Collect();
                 }
@@ -127,7 +127,7 @@ namespace MIA
 
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = FILTER_ProjectfileTYPES;
-            sfd.FilterIndex = 3;
+            sfd.FilterIndex = FILTER_PROJECT_INDEX;
 
             DialogResult dr = sfd.ShowDialog();
             if (dr != DialogResult.OK) { return; }
@@ -137,11 +137,11 @@ namespace MIA
         /// The filter index only sets the default selection. The index the user ends up with
         /// decides what is saved.
         /// </summary>
-        private void Save(bool saveProperties, bool saveProjectFiles, string filter, int filerindex) //save properties
+        private void Save(bool saveProperties, bool saveProjectFiles, string filter, int filterIndex) //save properties
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = filter;
-            sfd.FilterIndex = filerindex;
+            sfd.FilterIndex = filterIndex;
             DialogResult dr = sfd.ShowDialog();
             if (dr != DialogResult.OK) { return; }
             SaveProject(saveProperties, saveProjectFiles, sfd);
@@ -383,7 +383,7 @@ namespace MIA
             {
                 valueType = "Float";
                 // Written in the invariant culture, so the file reads back the same on any locale.
-                valueVal = "" + ((float)prop).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                valueVal = ((float)prop).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else if (prop.GetType() == typeof(SepiaTone))
             {
@@ -403,7 +403,7 @@ namespace MIA
             else if (prop.GetType() == typeof(byte))
             {
                 valueType = "Byte";
-                valueVal = "" + ((byte)(prop)).ToString();
+                valueVal = ((byte)prop).ToString();
             }
             else if (prop.GetType() == typeof(EdgeDetectionType))
             {
@@ -537,9 +537,9 @@ namespace MIA
             // reset defaults rather than the previous project's values.
             ResetToNormal();
 
-            TextReader Reader = new StreamReader(filename);
-            string Text = Reader.ReadToEnd();
-            Reader.Close();
+            TextReader reader = new StreamReader(filename);
+            string text = reader.ReadToEnd();
+            reader.Close();
             XmlDocument xDoc = new XmlDocument();
             // With no resolver, DTDs and external entities named in the project file are never
             // fetched.
@@ -550,7 +550,7 @@ namespace MIA
             // earlier.
             try
             {
-                xDoc.LoadXml(Text);
+                xDoc.LoadXml(text);
                 XmlNodeList texts = xDoc.SelectNodes("MIAProject/ProjectDetails/Description");
                 XmlNodeList options = xDoc.SelectNodes("MIAProject/ApplicationOptions/Option");
                 XmlNodeList files = xDoc.SelectNodes("MIAProject/Files/File");
@@ -563,13 +563,11 @@ namespace MIA
                     // such nodes, the last one wins.
                     if (xNodeDetail.Attributes["ID"].InnerText == "Project")
                     {
-                        string comment = xNodeDetail.InnerText;
-                        txtProjectDetails.Text = comment;
+                        txtProjectDetails.Text = xNodeDetail.InnerText;
                     }
                     else
                     {
-                        string comment2 = xNodeDetail.InnerText;
-                        txtProjectDetails2.Text = comment2;
+                        txtProjectDetails2.Text = xNodeDetail.InnerText;
                     }
                 }
                 foreach (XmlNode xNodeOption in options)
@@ -844,7 +842,7 @@ namespace MIA
         private void projectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Full save: index 3 writes files and properties.
-            this.Save(true, true, FILTER_ProjectfileTYPES, 3);
+            this.Save(true, true, FILTER_ProjectfileTYPES, FILTER_PROJECT_INDEX);
         }
         private void savePropertiesOnlyToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -163,7 +163,7 @@ namespace MIA
 
                     viewTemplateImageToolStripMenuItem.DropDownItems.Add(
 
-                    new ToolStripMenuItem(fi.Name, img, new EventHandler(this.eventhandler))
+                    new ToolStripMenuItem(fi.Name, img, new EventHandler(this.overlayMenuItem_Click))
                     );
 
                 }
@@ -175,7 +175,7 @@ namespace MIA
         }
 
 
-        private void eventhandler(object sender, EventArgs e)
+        private void overlayMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             imageObject.AddWatermarkImage = YesNo.Yes;
@@ -357,16 +357,16 @@ namespace MIA
                 return;
             }
 
-            Processing ps = new Processing(imageObject, listSource, peekFinal
+            Processing processing = new Processing(imageObject, listSource, peekFinal
                 , mode, this.ps.Destination, IS_TRIAL_VERSION, MIA.Other.AppSettings.Default.UseProjectPaths);
 
-            if (DialogResult.OK == ps.ShowDialog())
+            if (DialogResult.OK == processing.ShowDialog())
             {
                 try
                 {
                     // The dialog is disposed once its list is read; a null list means no results.
-                    LinkedList<MemImage> list = ps.getList();
-                    ps.Dispose();
+                    LinkedList<MemImage> list = processing.getList();
+                    processing.Dispose();
                     if (list == null) return;
                     // This is for ListView
                     foreach (MemImage info in list)
@@ -512,8 +512,6 @@ namespace MIA
         {
             splitContainerPreview.Panel2Collapsed = !show;
             toolbarShowPreview.Checked = show;
-            splitContainerPreview.Panel2Collapsed = !show;
-            toolbarShowPreview.Checked = show;
             menuViewPreviewPane.Checked = show;
         }
 
@@ -543,15 +541,15 @@ namespace MIA
         {
             if (listSource.SelectedItems.Count <= 0)
             {
-                this.noSelectedItemsSOURCE(false);
+                this.EnableSelectedSourceCommands(false);
             }
             else
             {
-                this.noSelectedItemsSOURCE(true );
+                this.EnableSelectedSourceCommands(true );
             }
         }
 
-        private void noSelectedItemsSOURCE(bool enabled)
+        private void EnableSelectedSourceCommands(bool enabled)
         {
             this.cmenuEditImage.Enabled = enabled;
             this.cmenuRemoveImage.Enabled = enabled;
@@ -720,7 +718,7 @@ namespace MIA
             string newExt = ImageTransformer.DeterminNewFileExtention(imageObject, currentExtention);
             // The name is made unique inside the target folder, so an existing file there is not
             // chosen as the destination.
-            string name = FileIOHelper.GetUniqueFileName(finaldest, nameWithoutExt + newExt).ToString();
+            string name = FileIOHelper.GetUniqueFileName(finaldest, nameWithoutExt + newExt);
 
             return name;
         }
@@ -782,11 +780,11 @@ namespace MIA
 
 
 
-            OpenFileDialog OD1 = new OpenFileDialog();
-            OD1.Multiselect = true;
-            OD1.Filter = FILTER_ACCEPTABLE_IMAGES;
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Multiselect = true;
+            openDialog.Filter = FILTER_ACCEPTABLE_IMAGES;
 
-            DialogResult result = OD1.ShowDialog();
+            DialogResult result = openDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
                 try
@@ -794,7 +792,7 @@ namespace MIA
 
                     // Any exception ends the whole import silently, so files after a failing one
                     // are not added.
-                    foreach (string sFileName in OD1.FileNames)
+                    foreach (string sFileName in openDialog.FileNames)
                     {
                         FileInfo fi = new FileInfo(sFileName);
                         AddFileToBatch(fi);
@@ -947,7 +945,7 @@ namespace MIA
             }
             else
             {
-                this.noSelectedItemsSOURCE(false );
+                this.EnableSelectedSourceCommands(false );
             }
         }
 
@@ -1023,15 +1021,15 @@ namespace MIA
         private void Print()
         {
 
-            PrintDocument wio = setupPrintDocument();
+            PrintDocument document = setupPrintDocument();
             PrintDialog printDialog = new PrintDialog();
-            printDialog.Document = wio;
+            printDialog.Document = document;
 
             // Printing goes ahead only when the dialog is confirmed and exactly one source picture
             // still exists on disk.
             if (printDialog.ShowDialog() == DialogResult.OK && IsImageSelectedInSource())
             {
-                wio.Print();
+                document.Print();
 
             }
 
@@ -1041,11 +1039,6 @@ namespace MIA
         private void PrintPreview()
         {
             PrintDocument pd = setupPrintDocument();
-
-
-            string text = DEFAULT_PRINT_TITLE;
-            StringReader strReader = new StringReader(text);
-
 
             PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
             printPreviewDialog.Document = pd;
@@ -1057,14 +1050,14 @@ namespace MIA
 
         private void PrintSettings()
         {
-            PrintDocument wio = setupPrintDocument();
+            PrintDocument document = setupPrintDocument();
             try
             {
                 PageSetupDialog pageSetup = new PageSetupDialog();
-                pageSetup.PrinterSettings = wio.PrinterSettings;
+                pageSetup.PrinterSettings = document.PrinterSettings;
                 pageSetup.PageSettings = pageSetting;
 
-                pageSetup.Document = wio;
+                pageSetup.Document = document;
                 pageSetup.EnableMetric = true;
                 pageSetup.ShowDialog();
             }
@@ -1117,9 +1110,9 @@ namespace MIA
 
 
                     Image img = MemImage.LoadFromFileNoLock(GetSelectedFileName());
-                    ImageTransformer i1TRansformer = new ImageTransformer();
-                    i1TRansformer.updateImageProps(imageObject);
-                    img = i1TRansformer.Transform(img, "", ProcessImageExecuter.Peek);
+                    ImageTransformer transformer = new ImageTransformer();
+                    transformer.updateImageProps(imageObject);
+                    img = transformer.Transform(img, "", ProcessImageExecuter.Peek);
 
                     // The picture height is limited to the space left below the printed text,
                     // measured from the current line position fH.
@@ -1130,10 +1123,10 @@ namespace MIA
                         // Fit-to-page scales the transformed picture to the printable width and
                         // the remaining height before it is drawn at the left margin.
                         Size maxsize = ImageTransformer.ExpandToBound(new Size(img.Width, img.Height), new Size(iPrintW, iPrintH), false);
-                        img = i1TRansformer.ResizeImage(img, maxsize.Height, maxsize.Width);
+                        img = transformer.ResizeImage(img, maxsize.Height, maxsize.Width);
                     }
 
-                    e.Graphics.DrawImage(img, (float)iX, fH);
+                    e.Graphics.DrawImage(img, iX, fH);
                     img.Dispose();
                     imageprinted = true;
                 }

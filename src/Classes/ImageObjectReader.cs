@@ -91,7 +91,7 @@ namespace MIA.Classes
         }
         internal static byte readByteValue(string value)
         {
-            byte v = (byte)0;
+            byte v = 0;
             // Values outside 0 to 255, such as "300", fail to parse and give 0 rather than being
             // clamped.
             byte.TryParse(value, out v);
@@ -198,8 +198,7 @@ namespace MIA.Classes
         {
             try
             {
-                Font f = new Font(value, 72);
-                return f;
+                return new Font(value, 72);
             }
             catch
             {

@@ -109,8 +109,8 @@ namespace MIA.Classes {
         private YesNo resizeYN;
         private RotateImage rotate;
         private FlipStyle flipStyle;
-        private EdgeDetectionType edt;
-        private byte edv;
+        private EdgeDetectionType edgeDetectionType;
+        private byte edgeDetectionValue;
         private float gammaValue;
         private float contrastValue;
         private YesNo adjustGamma;
@@ -127,8 +127,8 @@ namespace MIA.Classes {
         private DistanceFromEdge watermarkTextDistanceFromEdge;
         private LeftCenterRight wmImageFromLR;
         private TopCenterBottom wmImageFromTB;
-        private WatermarkImageSizeMode stretchWatermarkImageToImageSize;
-        private YesNo writeWatermarOnAngle;
+        private WatermarkImageSizeMode watermarkImageSizeMode;
+        private YesNo watermarkTextAngleEnabled;
         private WatermarkStyle watermarkStyle;
         private ImageBorderStyles border;
         private ImageBorderColors borderColor;
@@ -137,8 +137,8 @@ namespace MIA.Classes {
 
         // These 4 values can only be read by user
         private float watermarkAngle, watermarkAngleDXValue, watermarkAngleDYValue;
-        private string autoFontSize;
-        private int autoCenterAdjustAngle_Y, autoCenterAdjustAngle_X;
+        private string appliedFontSize;
+        private int watermarkTextAngleAdjustY, watermarkTextAngleAdjustX;
         private YesNo x1y2angle;
 
         #endregion
@@ -183,8 +183,8 @@ namespace MIA.Classes {
         [System.ComponentModel.Category(GRP_WM_TEXT)]
         [System.ComponentModel.ReadOnly(true)]
         public string WatermarkTextFontSizeApplied {
-            get { return autoFontSize; }
-            set { autoFontSize = value; }
+            get { return appliedFontSize; }
+            set { appliedFontSize = value; }
         }
 
         #endregion
@@ -558,8 +558,8 @@ namespace MIA.Classes {
         [System.ComponentModel.DefaultValue(EdgeDetectionType.Enhance)]
         [System.ComponentModel.Category(GRP_EDGE_DETECT)]
         public EdgeDetectionType EdgeDetectionType {
-            get { return edt; }
-            set { edt = value; }
+            get { return edgeDetectionType; }
+            set { edgeDetectionType = value; }
         }
 
         /// <summary>
@@ -572,8 +572,8 @@ namespace MIA.Classes {
         [System.ComponentModel.Category(GRP_EDGE_DETECT)]
         [System.ComponentModel.DefaultValue(0)]
         public byte EdgeDetectionValue {
-            get { return edv; }
-            set { edv = value; }
+            get { return edgeDetectionValue; }
+            set { edgeDetectionValue = value; }
         }
 
         /// <summary>
@@ -804,8 +804,8 @@ namespace MIA.Classes {
         [System.ComponentModel.DefaultValue(WatermarkImageSizeMode.Normal)]
         [System.ComponentModel.Category(GRP_WM_IMAGE)]
         public WatermarkImageSizeMode WatermarkImageSize {
-            get { return stretchWatermarkImageToImageSize; }
-            set { stretchWatermarkImageToImageSize = value; }
+            get { return watermarkImageSizeMode; }
+            set { watermarkImageSizeMode = value; }
         }
 
         /// <summary>
@@ -870,8 +870,8 @@ namespace MIA.Classes {
         [System.ComponentModel.Description(MSG_TEXTANGLE_ADJUST_Y)]
         [System.ComponentModel.Category(GRP_WM_TEXT)]
         public int WatermarkTextAngleAdjust_Y {
-            get { return autoCenterAdjustAngle_Y; }
-            set { autoCenterAdjustAngle_Y = value; }
+            get { return watermarkTextAngleAdjustY; }
+            set { watermarkTextAngleAdjustY = value; }
         }
 
         /// <summary>
@@ -880,8 +880,8 @@ namespace MIA.Classes {
         [System.ComponentModel.Category(GRP_WM_TEXT)]
         [System.ComponentModel.Description(MSG_TEXTANGLE_ADJUST_X)]
         public int WatermarkTextAngleAdjust_X {
-            get { return this.autoCenterAdjustAngle_X; }
-            set { this.autoCenterAdjustAngle_X = value; }
+            get { return this.watermarkTextAngleAdjustX; }
+            set { this.watermarkTextAngleAdjustX = value; }
         }
 
         /// <summary>
@@ -891,8 +891,8 @@ namespace MIA.Classes {
         [System.ComponentModel.Category(GRP_WM_TEXT)]
         [System.ComponentModel.DefaultValue(YesNo.No)]
         public YesNo WatermarkTextAngleEnabled {
-            get { return writeWatermarOnAngle; }
-            set { writeWatermarOnAngle = value; }
+            get { return watermarkTextAngleEnabled; }
+            set { watermarkTextAngleEnabled = value; }
         }
 
         /// <summary>

@@ -31,9 +31,9 @@ namespace MIA.Classes
             Default(imageObject);
             // The year is read at call time, so the text follows the clock of the machine applying
             // the theme. The name comes from the stored business setting.
-            string uniqueText = "© Copyright " + AppSettings.Default.BusinessName + " (" + DateTime.Now.Year + ")";
+            string copyrightText = "© Copyright " + AppSettings.Default.BusinessName + " (" + DateTime.Now.Year + ")";
 
-            if ((int)theme == (int)ImageTheme.NoChange) //0
+            if (theme == ImageTheme.NoChange)
             {
                 Default(imageObject);
                 return;
@@ -43,7 +43,7 @@ namespace MIA.Classes
                 // SetWatermark first applies shared defaults: transparent, subtle, not centered,
                 // auto size. The lines after it override these defaults for this theme, so they
                 // must stay below the call.
-                SetWatermark(imageObject, uniqueText, new Font("Arial", 72));
+                SetWatermark(imageObject, copyrightText, new Font("Arial", 72));
                 imageObject.WatermarkTextCentered = YesNo.Yes;
                 imageObject.WatermarkTextStyle = WatermarkStyle.Mist;
                 imageObject.WatermarkTextAngleEnabled = YesNo.Yes;
@@ -60,7 +60,7 @@ namespace MIA.Classes
             }
             else if (theme == ImageTheme.CorprateCopySimple)
             {
-                SetWatermark(imageObject, uniqueText, new Font("Arial", 72));
+                SetWatermark(imageObject, copyrightText, new Font("Arial", 72));
                 imageObject.WatermarkTextCentered = YesNo.Yes;
                 imageObject.WatermarkTextStyle = WatermarkStyle.Mist;
                 imageObject.WatermarkTextAngleEnabled = YesNo.No;
@@ -75,7 +75,7 @@ namespace MIA.Classes
             }
             else if (theme == ImageTheme.CorprateCopyWithCopyLogo)
             {
-                SetWatermark(imageObject, uniqueText, new Font("Arial", 72));
+                SetWatermark(imageObject, copyrightText, new Font("Arial", 72));
                 imageObject.WatermarkTextCentered = YesNo.No;
                 imageObject.WatermarkTextStyle = WatermarkStyle.Mist;
                 imageObject.WatermarkTextFromEdge = DistanceFromEdge._05_Percent;
@@ -164,12 +164,12 @@ namespace MIA.Classes
             }
             else if (theme == ImageTheme.BlackAndWhitePhoto)
             {
-                SetBW(imageObject, ImageEffect.BlackWhite);
+                SetEffect(imageObject, ImageEffect.BlackWhite);
                 return;
             }
             else if (theme == ImageTheme.GrayscalePhoto)
             {
-                SetBW(imageObject, ImageEffect.GrayScale);
+                SetEffect(imageObject, ImageEffect.GrayScale);
                 SetWhiteBorder(imageObject, ImageBorderStyles.Medium);
                 return;
             }
@@ -256,7 +256,7 @@ namespace MIA.Classes
             imageObject.SetToDefault();
         }
 
-        private void SetBW(ImageProperties imageObject, ImageEffect effect)
+        private void SetEffect(ImageProperties imageObject, ImageEffect effect)
         {
             imageObject.Effect = effect;
         }

@@ -17,8 +17,8 @@ namespace MIA.Classes
         private System.Drawing.Image startImage;
         private string newName;
         private Mode mode;
-        private ProcessImageExecuter ex;
-        private string _sFN = null;
+        private ProcessImageExecuter executer;
+        private string sourceFileName = null;
 
         #region image nativemethods
         // Struct for a DIB header followed by its color table.
@@ -71,25 +71,25 @@ namespace MIA.Classes
         /// A single fixed temporary path per user: every transform overwrites it, and saving copies
         /// it to the target.
         /// </summary>
-        private readonly string REDUCE_FILE_SIZE = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Sample Vendor\MIA\tmpfile.jpg";
+        private readonly string TEMP_FILE_PATH = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Sample Vendor\MIA\tmpfile.jpg";
 
         public ImageTransformer()
         {
             this.mode = Mode.Final;
             this.updateImageProps(new ImageProperties());
             this.startImage = null;
-            this.newName = REDUCE_FILE_SIZE;
-            this._sFN = REDUCE_FILE_SIZE;
-            ex = ProcessImageExecuter.Peek;
+            this.newName = TEMP_FILE_PATH;
+            this.sourceFileName = TEMP_FILE_PATH;
+            executer = ProcessImageExecuter.Peek;
         }
         public ImageTransformer(ImageProperties props)
         {
             this.mode = Mode.Final;
             this.updateImageProps(props);
             this.startImage = null;
-            this.newName = REDUCE_FILE_SIZE;
-            this._sFN = REDUCE_FILE_SIZE;
-            ex = ProcessImageExecuter.Peek;
+            this.newName = TEMP_FILE_PATH;
+            this.sourceFileName = TEMP_FILE_PATH;
+            executer = ProcessImageExecuter.Peek;
         }
         /// <summary>
         /// Used for a batch item. sourceFileName and filename are stored but Transform(image, path,
@@ -101,8 +101,8 @@ namespace MIA.Classes
             this.updateImageProps(prop);
             this.startImage = image;
             this.newName = filename;
-            this._sFN = sourceFileName;
-            this.ex = ex;
+            this.sourceFileName = sourceFileName;
+            this.executer = ex;
         }
 
        #region "transformer and Processing Algorithems"
@@ -118,7 +118,7 @@ namespace MIA.Classes
             this.imageObject = new ImageProperties(this.imageObject);
             this.startImage = image;
             this.newName = fullPathToFile;
-            this.ex = ex;
+            this.executer = ex;
             string ext = Path.GetExtension(fullPathToFile);
             ImageFormat filter = DeterminFilter(imageObject, ext);
            
@@ -152,9 +152,9 @@ namespace MIA.Classes
         private System.Drawing.Image DeterminProcessOrder(System.Drawing.Image inImage)
         {
                 if (this.imageObject.ApplyBorderBeforeAfterWatermark == BeforeAfter.After)
-                    return this.ProcessOrder_1_BorderAfterWatermark(inImage);
+                    return this.ProcessBorderAfterWatermark(inImage);
                 else
-                    return this.ProcessOrder_1_BorderBeforeWatermark(inImage);
+                    return this.ProcessBorderBeforeWatermark(inImage);
         }
 
         /// <summary>
@@ -163,11 +163,10 @@ namespace MIA.Classes
         /// </summary>
         public System.Drawing.Image Transform(System.Drawing.Image inImage)
         {
-            System.Drawing.Image startImage = (System.Drawing.Image)inImage.Clone();
-            ImageProperties imgProps = this.imageObject; System.Drawing.Image image = startImage;
+            System.Drawing.Image image = (System.Drawing.Image)inImage.Clone();
             // The temporary path ends in .jpg, so SameAsOriginal resolves to Jpeg here.
-            string ext = Path.GetExtension(REDUCE_FILE_SIZE);
-            ImageFormat filter = DeterminFilter(imgProps, ext);
+            string ext = Path.GetExtension(TEMP_FILE_PATH);
+            ImageFormat filter = DeterminFilter(this.imageObject, ext);
             image = this.DeterminProcessOrder(image);
             return this.ApplyImageQuality(image, filter);
         }
@@ -177,10 +176,9 @@ namespace MIA.Classes
         /// </summary>
         public System.Drawing.Image Transform(System.Drawing.Image inImage, ImageProperties props)
         {
-            System.Drawing.Image startImage = (System.Drawing.Image)inImage.Clone();
-            ImageProperties imgProps = props; System.Drawing.Image image = startImage;
-            string ext = Path.GetExtension(REDUCE_FILE_SIZE);
-            ImageFormat filter = DeterminFilter(imgProps, ext);
+            System.Drawing.Image image = (System.Drawing.Image)inImage.Clone();
+            string ext = Path.GetExtension(TEMP_FILE_PATH);
+            ImageFormat filter = DeterminFilter(props, ext);
             image = this.DeterminProcessOrder(image);
             return this.ApplyImageQuality(image, filter);
         }
@@ -190,10 +188,10 @@ namespace MIA.Classes
         /// overlays, and the colour effect comes last. Because of this, grayscale, sepia, negative
         /// and black/white also recolour the watermark and the border.
         /// </summary>
-        private System.Drawing.Image ProcessOrder_1_BorderAfterWatermark(System.Drawing.Image startImage)
+        private System.Drawing.Image ProcessBorderAfterWatermark(System.Drawing.Image startImage)
         {
       
-            startImage = this.ResizeByTester(startImage);
+            startImage = this.ApplyResize(startImage);
             startImage = this.FlipImage(startImage);
             startImage = this.RotateImage(startImage);
             startImage = this.AdjustGamma(startImage);
@@ -205,9 +203,9 @@ namespace MIA.Classes
             startImage = this.ApplyEffects(startImage);
             return startImage;
         }
-        private System.Drawing.Image ProcessOrder_1_BorderBeforeWatermark(System.Drawing.Image startImage)
+        private System.Drawing.Image ProcessBorderBeforeWatermark(System.Drawing.Image startImage)
         {
-            startImage = this.ResizeByTester(startImage);
+            startImage = this.ApplyResize(startImage);
             startImage = this.FlipImage(startImage);
             startImage = this.RotateImage(startImage);
             startImage = this.AdjustGamma(startImage);
@@ -226,7 +224,7 @@ namespace MIA.Classes
         /// Picks the resize mode from the properties. Any exception leaves the image at its current
         /// size rather than failing the batch.
         /// </summary>
-        private System.Drawing.Image ResizeByTester(System.Drawing.Image image)
+        private System.Drawing.Image ApplyResize(System.Drawing.Image image)
         {
             try
             {
@@ -274,7 +272,7 @@ namespace MIA.Classes
                return original;
             }
             else if (percentage  > 0 && percentage < 200)
-                percentage = (float)(percentage) / (float)(100);
+                percentage = percentage / 100;
             else if (percentage >= 200)
             {
                 percentage = 2;
@@ -385,8 +383,7 @@ namespace MIA.Classes
             else
                 ratio = Math.Max(wratio, hratio);
 
-            Size size = new Size((int)(image.Width * ratio), (int)(image.Height * ratio)); ;
-            return size;
+            return new Size((int)(image.Width * ratio), (int)(image.Height * ratio));
         }
         #endregion
 
@@ -410,16 +407,16 @@ namespace MIA.Classes
 
         /** 
              * \brief 边缘增强低通滤波 
-             * \sa EdgeEnhance(Bitmap b, byte nThre) 
+             * \sa EdgeEnhance(Bitmap b, byte nThreshold) 
              * \param b 源Bitmap 
              * \param nThreshold 0到255之间的int型值 (控制边缘对比度) 
              * \sa EdgeDetectDifference() EdgeDetectHomogenity() 
         **/
-        public unsafe bool EdgeEnhance(Bitmap b, byte nThre)
+        public unsafe bool EdgeEnhance(Bitmap b, byte nThreshold)
         {
-            // The threshold is inverted: s = 255 - nThre. For example, nThre 200 means that only
+            // The threshold is inverted: s = 255 - nThreshold. For example, nThreshold 200 means that only
             // differences above 55 take effect.
-            int s = Math.Abs(nThre - 255);
+            int s = Math.Abs(nThreshold - 255);
 
             Bitmap B = (Bitmap)b.Clone();
             BitmapData Bmd = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
@@ -474,14 +471,14 @@ namespace MIA.Classes
 
         /** 
          * \brief 边缘差值检测 
-         * \sa EdgeDetectDifference(Bitmap b, byte nThre) 
+         * \sa EdgeDetectDifference(Bitmap b, byte nThreshold) 
          * \param b 源Bitmap 
          * \param nThreshold 0到255之间的int类型值 (控制图像边缘对比度) 
          * \sa EdgeEnhance() EdgeDetectHomogenity() 
          */
-        public unsafe bool EdgeDetectDifference(Bitmap b, byte nThre)
+        public unsafe bool EdgeDetectDifference(Bitmap b, byte nThreshold)
         {
-            int s = Math.Abs(nThre - 255);
+            int s = Math.Abs(nThreshold - 255);
 
             Bitmap B = (Bitmap)b.Clone();
             BitmapData Bmd = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
@@ -537,7 +534,7 @@ namespace MIA.Classes
 
         /** 
          * \brief 边缘均质性检测 
-         * \sa EdgeDetectHomogenity(Bitmap b, byte nThre) 
+         * \sa EdgeDetectHomogenity(Bitmap b, byte nThreshold) 
          * \param b 源Bitmap 
          * \param nThreshold 0到255之间的int类型值 (控制边缘对比度) 
          * \sa EdgeEnhance() EdgeDetectDifference() 
@@ -622,7 +619,7 @@ namespace MIA.Classes
                     this.imageObject.BrightenValue = -400;
 
             //gets the colormatrix  then changes the image through the matrix
-            ColorMatrix bCmatrix = FileIOHelper.GetBrightnessColorMatrix(((int)this.imageObject.BrightenValue));
+            ColorMatrix bCmatrix = FileIOHelper.GetBrightnessColorMatrix(this.imageObject.BrightenValue);
             image = FileIOHelper.ConvertImageColorMatrix(image, bCmatrix);
 
             return image;
@@ -648,7 +645,7 @@ namespace MIA.Classes
             else if (contrastAsPercentage > 1000)
                 contrastAsPercentage = 1000;
 
-            contrastAsPercentage = (float)(contrastAsPercentage) / (float)(100);
+            contrastAsPercentage = contrastAsPercentage / 100;
 
             ColorMatrix cMatrix = FileIOHelper.GetContrastColorMatrix(contrastAsPercentage);
             System.GC.Collect(); // get rid of any unused objects
@@ -665,9 +662,9 @@ namespace MIA.Classes
             if (imageObject.GammaAdjustment == YesNo.No)
                 return originalImage;
 
-            float gammaAsPcntg = (float)this.imageObject.GammaValue;
+            float gamma = this.imageObject.GammaValue;
             ImageAttributes imgAttr = new ImageAttributes();
-            imgAttr.SetGamma(gammaAsPcntg, ColorAdjustType.Bitmap);
+            imgAttr.SetGamma(gamma, ColorAdjustType.Bitmap);
             Graphics grphcs = Graphics.FromImage(originalImage);
             grphcs.DrawImage(originalImage, new Rectangle(0, 0, originalImage.Width, originalImage.Height), 0, 0, originalImage.Width, originalImage.Height, GraphicsUnit.Pixel, imgAttr);
             grphcs.Dispose(); imgAttr.Dispose();
@@ -699,33 +696,33 @@ namespace MIA.Classes
         /// rotate 180 plus an X flip, which amounts to mirroring top to bottom. Horizontal mirrors
         /// left to right. All of these change the image in place.
         /// </summary>
-        private System.Drawing.Image FlipImage(System.Drawing.Image image2)
+        private System.Drawing.Image FlipImage(System.Drawing.Image image)
         {
             if (this.imageObject.ArrangeFlipImage == FlipStyle.None)
-                return image2;
+                return image;
             else if (this.imageObject.ArrangeFlipImage == FlipStyle.Both)
             {
-                image2.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                return image2;
+                image.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                return image;
             }
             else if (this.imageObject.ArrangeFlipImage == FlipStyle.Vertical)
             {
-                image2.RotateFlip(RotateFlipType.Rotate180FlipX);
-                return image2;
+                image.RotateFlip(RotateFlipType.Rotate180FlipX);
+                return image;
             }
             else if (this.imageObject.ArrangeFlipImage == FlipStyle.Horizontal)
             {
-                image2.RotateFlip(RotateFlipType.RotateNoneFlipX);
-                return image2;
+                image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                return image;
             }
-            return image2;
+            return image;
         }
         private static System.Drawing.Image cropImage(System.Drawing.Image img, Rectangle cropArea)
         {
             Bitmap bmpImage = new Bitmap(img);
             Bitmap bmpCrop = bmpImage.Clone(cropArea,
             bmpImage.PixelFormat);
-            return (System.Drawing.Image)(bmpCrop);
+            return bmpCrop;
         }
 
         /// <summary>
@@ -735,7 +732,7 @@ namespace MIA.Classes
         /// <returns></returns>
         public System.Drawing.Image AddBorder(System.Drawing.Image original)
         {
-            int amount = 2; double percentOffset = 0.01;
+            int borderWidth = 2; double percentOffset = 0.01;
             switch (this.imageObject.BorderStyle)
             {
                 case ImageBorderStyles.None: return original;
@@ -746,7 +743,7 @@ namespace MIA.Classes
                 default: percentOffset = 0.01; break;
             }
 
-            amount = (int)(percentOffset * original.Width); 
+            borderWidth = (int)(percentOffset * original.Width); 
 
             System.Drawing.Color color = System.Drawing.Color.Black;
 
@@ -757,11 +754,11 @@ namespace MIA.Classes
                 case ImageBorderColors.White: color = System.Drawing.Color.White; break;
                 default: color = System.Drawing.Color.White; break;
             }
-           System.Drawing.Image newImage =  this.ResizeImage(original, (original.Height - (amount * 2)), (original.Width - (amount * 2)));
+           System.Drawing.Image newImage =  this.ResizeImage(original, (original.Height - (borderWidth * 2)), (original.Width - (borderWidth * 2)));
            System.Drawing.Bitmap canvas = new Bitmap(original.Width, original.Height);
            Graphics gphcs = Graphics.FromImage(canvas);
            gphcs.Clear(color);
-           gphcs.DrawImage(newImage, new Point(amount, amount));
+           gphcs.DrawImage(newImage, new Point(borderWidth, borderWidth));
            gphcs.Dispose(); return canvas;
         }
         private System.Drawing.Image RotateImage(System.Drawing.Image b)
@@ -879,20 +876,20 @@ namespace MIA.Classes
         /// The image watermark is drawn before the text. Any exception keeps whatever has been
         /// drawn so far and returns the image.
         /// </summary>
-        private System.Drawing.Image Watermark(System.Drawing.Image image2)
+        private System.Drawing.Image Watermark(System.Drawing.Image image)
         {
             try
             {
                 if (this.imageObject.AddWatermarkImage==YesNo.Yes)
-                    image2 = this.AddWatermarkImage(image2);
+                    image = this.AddWatermarkImage(image);
                 if (this.imageObject.AddWatermarkText == YesNo.Yes)
-                    image2 = this.AddWatermarkText(image2);
+                    image = this.AddWatermarkText(image);
 
             }
             catch (Exception) 
             { 
             }
-            return image2;
+            return image;
         }
         private System.Drawing.Image AddWatermarkImage(System.Drawing.Image image)
         {
@@ -996,21 +993,20 @@ namespace MIA.Classes
         private System.Drawing.Image AddWatermarkText(System.Drawing.Image image)
         {
             Graphics gphx = Graphics.FromImage(image);
-            double ra = -45;
-            if (this.imageObject.WatermarkTextAngleX1Y2 == 0)
+            double angle = -45;
+            if (this.imageObject.WatermarkTextAngleX1Y2 == YesNo.Yes)
             {
                 // getAngleRect returns atan2(-H, -W) in degrees. For a square image that is -135,
                 // giving 180 + 135 - 360 = -45. The text then runs along the diagonal.
-                ra = (int)(180.0 - getAngleRect(image.Width, image.Height)) - 360;
+                angle = (int)(180.0 - getAngleRect(image.Width, image.Height)) - 360;
             }
             
 
-            this.imageObject.WatermarkTextAngleValue = (float)ra;
+            this.imageObject.WatermarkTextAngleValue = (float)angle;
 
             string Text = this.imageObject.WatermarkText;
-            string fText = this.imageObject.WatermarkText;
             if (this.imageObject.WatermarkTextCapitalize == YesNo.Yes)
-            { Text = this.imageObject.WatermarkText.ToUpper(); fText = this.imageObject.WatermarkText.ToUpper(); }
+            { Text = this.imageObject.WatermarkText.ToUpper(); }
 
             if (this.imageObject.ImageQuality == Quality.Max)
                 gphx.SmoothingMode = SmoothingMode.HighQuality;
@@ -1065,26 +1061,26 @@ namespace MIA.Classes
             // rotation.
             if (this.imageObject.WatermarkTextFloodFilled == YesNo.Yes)
             {
-                int MF = 8; string MFS = ""; string OFFSET = "    "; int loop = OFFSET.Length + 4; int lcount = 2;
+                int indentLength = 8; string indent = ""; string gap = "    "; int extraIndent = gap.Length + 4; int rowCount = 2;
                 if (Text.Length > 4)
-                    MF = Text.Length / 2 + loop;
-                for (int i = 0; i <= MF; i++)
-                    MFS += " ";
+                    indentLength = Text.Length / 2 + extraIndent;
+                for (int i = 0; i <= indentLength; i++)
+                    indent += " ";
 
-                string templateX =  MFS + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + "\r\n";
-                string templateY =  Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + OFFSET + Text + "\r\n";
+                string offsetRow =  indent + Text + gap + Text + gap + Text + gap + Text + gap + Text + gap + Text + "\r\n";
+                string plainRow =  Text + gap + Text + gap + Text + gap + Text + gap + Text + gap + Text + gap + Text + gap + Text + "\r\n";
                 Text = "";
                 while ((ushort)crSize.Height < (ushort)image.Height)
                 {
-                    ++lcount;
-                    if (lcount % 2 == 0)
+                    ++rowCount;
+                    if (rowCount % 2 == 0)
                     {
                         if (this.imageObject.WatermarkTextFloodFilledOffset == YesNo.Yes)
-                            Text += templateX;
+                            Text += offsetRow;
                         else
-                            Text += templateY;
+                            Text += plainRow;
                     }
-                    else Text += templateY;
+                    else Text += plainRow;
 
                     // Measured with textfont, the font the drawing below uses.
                     crSize = gphx.MeasureString(Text, textfont);
@@ -1155,41 +1151,41 @@ namespace MIA.Classes
         /// half the text height as the offset, so y becomes 940 and the text ends at the bottom
         /// edge. crSize is returned unchanged.
         /// </summary>
-        private SizeF WaterMarkSpacingFromEdge(System.Drawing.Image image2 , SizeF crSize, out float yPosFromBottom)
+        private SizeF WaterMarkSpacingFromEdge(System.Drawing.Image image , SizeF crSize, out float yPosFromBottom)
         {
-            int persent = 0; yPosFromBottom = 0;
+            int offset = 0; yPosFromBottom = 0;
             if (this.imageObject.WatermarkTextCentered == YesNo.Yes)
             {
-                persent = (int)(image2.Height * 0.50);
-                yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.50);
+                yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge.Bottom)
             {
-                persent = (int)(crSize.Height / 2); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(crSize.Height / 2); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._01_Percent)
             {
-                persent = (int)(image2.Height * 0.01); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.01); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._05_Percent)
             {
-                persent = (int)(image2.Height * 0.05); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.05); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._10_Percent)
             {
-                persent = (int)(image2.Height * 0.10); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.10); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._20_Percent)
             {
-                persent = (int)(image2.Height * 0.20); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.20); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else if (this.imageObject.WatermarkTextFromEdge == DistanceFromEdge._40_Percent)
             {
-                persent = (int)(image2.Height * 0.40); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.40); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             else
             {
-                persent = (int)(image2.Height * 0.05); yPosFromBottom = image2.Height - persent - (crSize.Height / 2);
+                offset = (int)(image.Height * 0.05); yPosFromBottom = image.Height - offset - (crSize.Height / 2);
             }
             return crSize;
         }
@@ -1207,11 +1203,11 @@ namespace MIA.Classes
             int finalValue = 0;
             switch (this.imageObject.ImageQuality)
             {
-                case Quality.Max: intQuality = (int)100; break;
-                case Quality.High: intQuality = (int)80; break;
-                case Quality.Medium: intQuality = (int)65; break;
+                case Quality.Max: intQuality = 100; break;
+                case Quality.High: intQuality = 80; break;
+                case Quality.Medium: intQuality = 65; break;
                 // Low quality gets 10 more for BMP output, so the base is 35 instead of 25.
-                case Quality.Low: intQuality = (int)25; if (this.imageObject.ImageTypeResult == DestImageCodec.BMP) { intQuality += 10; } break;
+                case Quality.Low: intQuality = 25; if (this.imageObject.ImageTypeResult == DestImageCodec.BMP) { intQuality += 10; } break;
             }
             float lowerQualityBy = 0;
 
@@ -1281,9 +1277,9 @@ namespace MIA.Classes
         /// <summary>
         /// Applies quality based on enumeration assigned in imageobject
         /// </summary>
-        /// <param name="image2"></param>
+        /// <param name="image"></param>
         /// <returns></returns>
-        private System.Drawing.Image ApplyImageQualityOld(System.Drawing.Image image2)
+        private System.Drawing.Image ApplyImageQualityOld(System.Drawing.Image image)
         {
             //change quality (reduce quality only if type is jpeg)
             if (this.imageObject.ImageTypeResult == DestImageCodec.Jpeg)
@@ -1293,10 +1289,10 @@ namespace MIA.Classes
                 int finalValue = 0;
                 switch (this.imageObject.ImageQuality)
                 {
-                    case Quality.Max: intQuality = (int)100; break;
-                    case Quality.High: intQuality = (int)80; break;
-                    case Quality.Medium: intQuality = (int)65; break;
-                    case Quality.Low: intQuality = (int)25; break;
+                    case Quality.Max: intQuality = 100; break;
+                    case Quality.High: intQuality = 80; break;
+                    case Quality.Medium: intQuality = 65; break;
+                    case Quality.Low: intQuality = 25; break;
                 }
 
                 switch (this.imageObject.ImageCompression)
@@ -1307,10 +1303,10 @@ namespace MIA.Classes
                     case ImageCompression.High: reduceByPercentage = 0.15; break;
                 }
                 finalValue = (int)(reduceByPercentage * intQuality);
-                    image2 = FileIOHelper.ReduceImageQuality(finalValue, image2, "jpeg");
-                return image2;
+                    image = FileIOHelper.ReduceImageQuality(finalValue, image, "jpeg");
+                return image;
             }
-            return image2;
+            return image;
         }    
 
         #region Determining Filter and/or filename based on Image Prerequisites 
@@ -1399,35 +1395,34 @@ namespace MIA.Classes
         {
             Bitmap B = (Bitmap)Bitmap.FromFile(FileName);
 
-            ImageCodecInfo[] Info = ImageCodecInfo.GetImageEncoders();
+            ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
 
-            ImageCodecInfo Encoder = null;
+            ImageCodecInfo tiffEncoder = null;
 
-            foreach (ImageCodecInfo enc in Info)
+            foreach (ImageCodecInfo enc in encoders)
             
                 if (enc.MimeType == "image/tiff")
-                    Encoder = enc;
+                    tiffEncoder = enc;
             
                 EncoderParameters ep = new EncoderParameters();
            
                 ep.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)QualityPercentage);
 
-                string nnn = FileName.ToLower().Replace(".tif", "_Quality_" + QualityPercentage + "%.tif");
+                string outputPath = FileName.ToLower().Replace(".tif", "_Quality_" + QualityPercentage + "%.tif");
     
-                B.Save(nnn, Encoder, ep);
+                B.Save(outputPath, tiffEncoder, ep);
         }
 
-        #region untouched
         /// <summary>
         /// Returns the angle in degrees of the vector (-Width, -Height), which for positive sizes
         /// lies between -180 and -90.
         /// </summary>
         private double getAngleRect(double Width, double Height)
         {
-            double rta = 180.0 / Math.PI;
+            double radToDeg = 180.0 / Math.PI;
             double x0 = 0;
             double y0 = 0;
-            return (Math.Atan2(y0 - Height, x0 - Width) * rta);
+            return (Math.Atan2(y0 - Height, x0 - Width) * radToDeg);
 
         }
 
@@ -1463,31 +1458,30 @@ namespace MIA.Classes
             return dst;
         }
 
-        private System.Drawing.Image ApplyEffects(System.Drawing.Image image2)
+        private System.Drawing.Image ApplyEffects(System.Drawing.Image image)
         {
             //change effects on image
             if (this.imageObject.Effect == ImageEffect.None)
-                return image2;
+                return image;
             else if (this.imageObject.Effect == ImageEffect.GrayScale)
             {
                 System.Drawing.Imaging.ColorMatrix cMatrix = FileIOHelper.GetGrayScaleColorMatrix();
-                image2 = FileIOHelper.ConvertImageColorMatrix(image2, cMatrix);
+                image = FileIOHelper.ConvertImageColorMatrix(image, cMatrix);
             }
             else if (this.imageObject.Effect == ImageEffect.Sepia)
             {
                 System.Drawing.Imaging.ColorMatrix cMatrix = FileIOHelper.GetSepiaColorMatrix(this.imageObject.SepiaTone);
-                image2 = FileIOHelper.ConvertImageColorMatrix(image2, cMatrix);
+                image = FileIOHelper.ConvertImageColorMatrix(image, cMatrix);
             }
             else if (this.imageObject.Effect == ImageEffect.Negative)
             {
                 System.Drawing.Imaging.ColorMatrix cMatrix = FileIOHelper.GetNegativeColorMatric(0);
-                image2 = FileIOHelper.ConvertImageColorMatrix(image2, cMatrix);
+                image = FileIOHelper.ConvertImageColorMatrix(image, cMatrix);
             }
             else if (this.imageObject.Effect == ImageEffect.BlackWhite)
-                image2 = CopyToBpp((Bitmap)image2, 1);
-            return image2;
+                image = CopyToBpp((Bitmap)image, 1);
+            return image;
         }
-        #endregion
 
 
         /// <summary>
@@ -1497,7 +1491,7 @@ namespace MIA.Classes
         /// from the format name: ImageFormat.Jpeg gives "image/jpeg" and ImageFormat.Png gives
         /// "image/png". If no encoder matches, GetEncoderInfo returns null.
         /// </summary>
-        private System.Drawing.Image ApplyImageQuality(System.Drawing.Image image2, ImageFormat filter)
+        private System.Drawing.Image ApplyImageQuality(System.Drawing.Image image, ImageFormat filter)
         {
             //change quality 
             int intQuality = GetQualityValue(filter);
@@ -1514,34 +1508,34 @@ namespace MIA.Classes
             Application.DoEvents();
             // The temporary path is shared by every call, so the file left by the previous run is
             // removed before this one is written.
-            if (System.IO.File.Exists(REDUCE_FILE_SIZE))
-                System.IO.File.Delete(REDUCE_FILE_SIZE);
-            image2.Save(REDUCE_FILE_SIZE,ici, ep2);
+            if (System.IO.File.Exists(TEMP_FILE_PATH))
+                System.IO.File.Delete(TEMP_FILE_PATH);
+            image.Save(TEMP_FILE_PATH,ici, ep2);
             
             Application.DoEvents();
             Application.DoEvents();
 
             // This loaded image replaces the pipeline result. Later width, height and saving all
             // refer to the re-encoded pixels.
-            System.Drawing.Image img = readImageFromStream(REDUCE_FILE_SIZE);
+            System.Drawing.Image img = readImageFromStream(TEMP_FILE_PATH);
             return img;
         }
 
         /// <summary>
         /// copies the processed temporary file to newName unless previewing
         /// </summary>
-        /// <param name="image2"></param>
+        /// <param name="image"></param>
         /// <param name="newName"></param>
         /// <returns></returns>
-        private System.Drawing.Image SaveImage(System.Drawing.Image image2, string newName, ProcessImageExecuter ex)
+        private System.Drawing.Image SaveImage(System.Drawing.Image image, string newName, ProcessImageExecuter ex)
         {
 
             // Preview leaves the target untouched. Otherwise the target is overwritten with the
             // temporary file.
             if (ex == ProcessImageExecuter.Preview)
-                return image2;
-            System.IO.File.Copy(REDUCE_FILE_SIZE, newName, true);
-            return image2;
+                return image;
+            System.IO.File.Copy(TEMP_FILE_PATH, newName, true);
+            return image;
         }
         #endregion
     }

@@ -107,7 +107,7 @@ namespace MIA
         private ToolStripMenuItem menuViewResultsPane;
         private ToolStripSeparator toolStripSeparator26;
         private ToolStripButton toolbarDelete;
-        private MIA.UserControls.ImageObjcetpropertyGrid1 propertyGrid;
+        private MIA.UserControls.ImageObjectPropertyGrid propertyGrid;
         private MIA.UserControls.ScrollablePictureBox picOR;
         private ToolStripMenuItem menuThemes;
         private ToolStripMenuItem normalDefaultToolStripMenuItem;
@@ -397,7 +397,7 @@ namespace MIA
             this.toolStripContainer1 = new ToolStripContainer();
             this.toolStripContainerMain = new ToolStripContainer();
             this.splitContainerProperties = new SplitContainer();
-            this.propertyGrid = new MIA.UserControls.ImageObjcetpropertyGrid1();
+            this.propertyGrid = new MIA.UserControls.ImageObjectPropertyGrid();
             this.splitContainerPreview = new SplitContainer();
             this.splitContainerResults = new SplitContainer();
             this.tabControl1 = new TabControl();
@@ -1556,8 +1556,8 @@ namespace MIA
             // 
             this.propertyGrid.Dock = DockStyle.Fill;
             this.propertyGrid.Name = "propertyGrid";
-            this.propertyGrid.propertyItemUpdated += new MIA.UserControls.ImageObjcetpropertyGrid1.PropertyItemUpdated(this.propertyGrid1_propertyItemUpdated);
-            this.propertyGrid.tabChanged += new MIA.UserControls.ImageObjcetpropertyGrid1.TabChanged(this.propertyGrid_tabChanged);
+            this.propertyGrid.propertyItemUpdated += new MIA.UserControls.ImageObjectPropertyGrid.PropertyItemUpdated(this.propertyGrid_propertyItemUpdated);
+            this.propertyGrid.tabChanged += new MIA.UserControls.ImageObjectPropertyGrid.TabChanged(this.propertyGrid_tabChanged);
             // 
             // splitContainerPreview
             // 

@@ -614,7 +614,7 @@ namespace MIA
                 e.Effect = DragDropEffects.Link;
             }
         }
-        private void propertyGrid1_propertyItemUpdated(object sender, string msg)
+        private void propertyGrid_propertyItemUpdated(object sender, string msg)
         {
             propertyGrid.Refresh();
             // A property edit always refreshes the grid, but the preview image is rebuilt only

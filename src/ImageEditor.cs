@@ -25,7 +25,7 @@ namespace MIA
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem menuFileClose;
         private SplitContainer splitContainer1;
-        private ImageObjcetpropertyGrid1 propertyGrid;
+        private ImageObjectPropertyGrid propertyGrid;
         private ScrollablePictureBox picImage;
 
         private ImageProperties imageObject;
@@ -71,7 +71,7 @@ namespace MIA
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.menuFileClose = new ToolStripMenuItem();
             this.splitContainer1 = new SplitContainer();
-            this.propertyGrid = new ImageObjcetpropertyGrid1();
+            this.propertyGrid = new ImageObjectPropertyGrid();
             this.picImage = new ScrollablePictureBox();
             this.menuStrip1.SuspendLayout();
             this.splitContainer1.Panel1.SuspendLayout();
@@ -150,7 +150,7 @@ namespace MIA
             this.propertyGrid.Name = "propertyGrid";
             this.propertyGrid.Size = new Size(300, 697);
             this.propertyGrid.TabIndex = 0;
-            this.propertyGrid.propertyItemUpdated += new ImageObjcetpropertyGrid1.PropertyItemUpdated(this.propertyGrid_propertyItemUpdated);
+            this.propertyGrid.propertyItemUpdated += new ImageObjectPropertyGrid.PropertyItemUpdated(this.propertyGrid_propertyItemUpdated);
             // 
             // picImage
             // 

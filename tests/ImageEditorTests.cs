@@ -35,7 +35,7 @@ namespace MIA.Tests
 
                     // The user edits through the editor's grid: the caller's object changes and
                     // the picture follows.
-                    ImageObjcetpropertyGrid1 grid = Ui.Field<ImageObjcetpropertyGrid1>(editor, "propertyGrid");
+                    ImageObjectPropertyGrid grid = Ui.Field<ImageObjectPropertyGrid>(editor, "propertyGrid");
                     Ui.Field<TextBox>(grid, "txtPercentage").Text = "25";
                     Ui.Field<Button>(grid, "button5").PerformClick();
                     Assert.Equal(25, props.ResizePercentage);
@@ -52,7 +52,7 @@ namespace MIA.Tests
                     editor.Close();
                 }
                 // A grid whose host listens to none of its events still takes a change.
-                ImageObjcetpropertyGrid1 alone = new ImageObjcetpropertyGrid1();
+                ImageObjectPropertyGrid alone = new ImageObjectPropertyGrid();
                 alone.SelectedObject = new ImageProperties();
                 Assert.True(alone.setTheme(ImageTheme.SepiaDefault));
             });

@@ -56,7 +56,7 @@ namespace MIA.Tests
 
         private static T F<T>(FrmMain m, string name) { return Ui.Field<T>(m, name); }
         private static void Click(FrmMain m, string item) { F<ToolStripItem>(m, item).PerformClick(); }
-        private static T G<T>(FrmMain m, string name) { return Ui.Field<T>(F<ImageObjcetpropertyGrid1>(m, "propertyGrid"), name); }
+        private static T G<T>(FrmMain m, string name) { return Ui.Field<T>(F<ImageObjectPropertyGrid>(m, "propertyGrid"), name); }
 
         /// <summary>A folder with a 40x30 red and a 20x20 blue picture and a text file.</summary>
         private static string Pictures()
@@ -92,7 +92,7 @@ namespace MIA.Tests
         /// <summary>Sets a property the way the Advanced tab's grid does, and raises its change.</summary>
         private static void Advanced(FrmMain m, string property, object value)
         {
-            ImageObjcetpropertyGrid1 grid = F<ImageObjcetpropertyGrid1>(m, "propertyGrid");
+            ImageObjectPropertyGrid grid = F<ImageObjectPropertyGrid>(m, "propertyGrid");
             PropertyGrid props = Ui.Field<PropertyGrid>(grid, "props");
             PropertyDescriptor pd = TypeDescriptor.GetProperties(Props(m))[property];
             object old = pd.GetValue(Props(m));

@@ -1,6 +1,6 @@
 namespace MIA.UserControls
 {
-    partial class ImageObjcetpropertyGrid1
+    partial class ImageObjectPropertyGrid
     {
         /// <summary>
         /// Required designer variable.
@@ -29,7 +29,7 @@ namespace MIA.UserControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImageObjcetpropertyGrid1));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImageObjectPropertyGrid));
             this.props = new System.Windows.Forms.PropertyGrid();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -383,7 +383,7 @@ namespace MIA.UserControls
             this.radEffectGray.TabIndex = 5;
             this.radEffectGray.Text = "Gray";
             this.radEffectGray.UseVisualStyleBackColor = true;
-            this.radEffectGray.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged_1);
+            this.radEffectGray.CheckedChanged += new System.EventHandler(this.radEffectGray_CheckedChanged);
             // 
             // button4
             // 
@@ -407,7 +407,7 @@ namespace MIA.UserControls
             this.radEffectBW.TabIndex = 7;
             this.radEffectBW.Text = "BW";
             this.radEffectBW.UseVisualStyleBackColor = true;
-            this.radEffectBW.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radEffectBW.CheckedChanged += new System.EventHandler(this.radEffectBW_CheckedChanged);
             // 
             // radEffectSepia
             // 
@@ -418,7 +418,7 @@ namespace MIA.UserControls
             this.radEffectSepia.TabIndex = 3;
             this.radEffectSepia.Text = "Sepia";
             this.radEffectSepia.UseVisualStyleBackColor = true;
-            this.radEffectSepia.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged);
+            this.radEffectSepia.CheckedChanged += new System.EventHandler(this.radEffectSepia_CheckedChanged);
             // 
             // button3
             // 
@@ -444,7 +444,7 @@ namespace MIA.UserControls
             this.radEffectNormal.TabStop = true;
             this.radEffectNormal.Text = "Normal";
             this.radEffectNormal.UseVisualStyleBackColor = true;
-            this.radEffectNormal.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged);
+            this.radEffectNormal.CheckedChanged += new System.EventHandler(this.radEffectNormal_CheckedChanged);
             // 
             // button1
             // 
@@ -502,7 +502,7 @@ namespace MIA.UserControls
             this.chkWatermarkDiag.Text = "Diagonal";
             this.toolTip1.SetToolTip(this.chkWatermarkDiag, "Set the watermark to be printed diagonaly");
             this.chkWatermarkDiag.UseVisualStyleBackColor = true;
-            this.chkWatermarkDiag.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged_1);
+            this.chkWatermarkDiag.CheckedChanged += new System.EventHandler(this.chkWatermarkDiag_CheckedChanged);
             // 
             // label6
             // 
@@ -555,7 +555,7 @@ namespace MIA.UserControls
             this.chkCenterWatermark.TabIndex = 13;
             this.chkCenterWatermark.Text = "Center in Image";
             this.chkCenterWatermark.UseVisualStyleBackColor = true;
-            this.chkCenterWatermark.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.chkCenterWatermark.CheckedChanged += new System.EventHandler(this.chkCenterWatermark_CheckedChanged);
             // 
             // chkWatermarkImages
             // 
@@ -566,7 +566,7 @@ namespace MIA.UserControls
             this.chkWatermarkImages.TabIndex = 12;
             this.chkWatermarkImages.Text = "Add Watermark";
             this.chkWatermarkImages.UseVisualStyleBackColor = true;
-            this.chkWatermarkImages.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.chkWatermarkImages.CheckedChanged += new System.EventHandler(this.chkWatermarkImages_CheckedChanged);
             // 
             // groupBox2
             // 
@@ -676,7 +676,7 @@ namespace MIA.UserControls
             this.toolTip1.SetToolTip(this.chkFillOffset, "When in Flodd Fill mode, the text on the next line wil be offset to the previous " +
                     "line");
             this.chkFillOffset.UseVisualStyleBackColor = true;
-            this.chkFillOffset.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged_2);
+            this.chkFillOffset.CheckedChanged += new System.EventHandler(this.chkFillOffset_CheckedChanged);
             // 
             // chkX1Y2
             // 
@@ -690,13 +690,13 @@ namespace MIA.UserControls
             this.chkX1Y2.UseVisualStyleBackColor = true;
             this.chkX1Y2.CheckedChanged += new System.EventHandler(this.chkX1Y2_CheckedChanged);
             // 
-            // ImageObjcetpropertyGrid1
+            // ImageObjectPropertyGrid
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Controls.Add(this.splitContainer1);
             this.DoubleBuffered = true;
-            this.Name = "ImageObjcetpropertyGrid1";
+            this.Name = "ImageObjectPropertyGrid";
             this.Size = new System.Drawing.Size(293, 700);
             this.Load += new System.EventHandler(this.ImageObjcetpropertyGrid1_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);

@@ -10,7 +10,7 @@ using MIA.Classes;
 
 namespace MIA.UserControls
 {
-    public partial class ImageObjcetpropertyGrid1 : UserControl
+    public partial class ImageObjectPropertyGrid : UserControl
     {
         private const String THIS_FILENAME = "ImageObjectPropertyGrid.cs";
 
@@ -20,7 +20,7 @@ namespace MIA.UserControls
 
         private ImageProperties imageObject;
         bool DEBUG;
-        int st;
+        int selectedTab;
         public LinkedList<ReportItem> reportItems;
         private LastActionBy lastActionBy;
         #endregion
@@ -51,15 +51,13 @@ namespace MIA.UserControls
             add { lock (this) onTabChanged = (TabChanged)Delegate.Combine(onTabChanged, value); }
             remove { lock (this) onTabChanged = (TabChanged)Delegate.Remove(onTabChanged, value); }
         }
-        public ImageObjcetpropertyGrid1()
+        public ImageObjectPropertyGrid()
         {
             InitializeComponent();
             lastActionBy = LastActionBy.User;
             reportItems = new LinkedList<ReportItem>();
             reportsStatus = false;
-            st = 0;
-
-            bool on = showprintingtab; ;
+            selectedTab = 0;
 
         }
         private bool showprintingtab;
@@ -521,23 +519,23 @@ namespace MIA.UserControls
         {
             imageObject.WatermarkText = txtWatermark.Text;
         }
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void chkWatermarkImages_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
-        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        private void chkCenterWatermark_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void radEffectNormal_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void radEffectSepia_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void radEffectBW_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
@@ -551,7 +549,7 @@ namespace MIA.UserControls
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
-        private void radioButton1_CheckedChanged_1(object sender, EventArgs e)
+        private void radEffectGray_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
@@ -613,12 +611,12 @@ namespace MIA.UserControls
 
         public void switchToAdvancedView()
         {
-            this.st = 1;
+            this.selectedTab = 1;
             this.tabControl1.SelectedTab = tabPage1;
         }
         public void switchToSimpleView()
         {
-            this.st = 0;
+            this.selectedTab = 0;
             this.tabControl1.SelectedTab = tabPage2;
         }
         #endregion
@@ -635,15 +633,15 @@ namespace MIA.UserControls
         #region tabControl
         /// <summary>
         /// Index 0 is the Simple tab and 1 is Advanced, because tabPage2 is added first.
-        /// switchToAdvancedView and switchToSimpleView store the same numbers in st. The catch
-        /// covers the case where nothing is subscribed to tabChanged.
+        /// switchToAdvancedView and switchToSimpleView store the same numbers in selectedTab. The
+        /// catch covers the case where nothing is subscribed to tabChanged.
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            st = tabControl1.SelectedIndex;
+            selectedTab = tabControl1.SelectedIndex;
             try
             {
-                onTabChanged(this, st);
+                onTabChanged(this, selectedTab);
             }
             catch (System.NullReferenceException)
             {
@@ -691,7 +689,7 @@ namespace MIA.UserControls
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
 
-        private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
+        private void chkWatermarkDiag_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
@@ -705,7 +703,7 @@ namespace MIA.UserControls
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }
 
-        private void checkBox1_CheckedChanged_2(object sender, EventArgs e)
+        private void chkFillOffset_CheckedChanged(object sender, EventArgs e)
         {
             refreshPropsWindow(UpdateImageObjectFrom.Simple, lastActionBy);
         }

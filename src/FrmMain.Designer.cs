@@ -112,25 +112,25 @@ namespace MIA
         private ToolStripMenuItem menuThemes;
         private ToolStripMenuItem normalDefaultToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator18;
-        private ToolStripMenuItem sStyleToolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem style1890sToolStripMenuItem;
+        private ToolStripMenuItem style1940sToolStripMenuItem;
         private ToolStripMenuItem otherOldSepiaThemsToolStripMenuItem;
         private ToolStripMenuItem sepiaToneToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator19;
-        private ToolStripMenuItem sStyleWithWatermarkToolStripMenuItem1;
+        private ToolStripMenuItem style1940sWithWatermarkToolStripMenuItem;
         private ToolStripMenuItem blackAndWhiteGrayscaleToolStripMenuItem;
         private ToolStripMenuItem blackAndWhiteMonochromeToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator20;
         private ToolStripMenuItem corprateAndWatermarkToolStripMenuItem;
         private ToolStripMenuItem otherWatermarkThemesToolStripMenuItem;
-        private ToolStripMenuItem degAngleToolStripMenuItem;
+        private ToolStripMenuItem corporateCopySimpleToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator21;
         private ToolStripMenuItem thumbnails100X100ToolStripMenuItem;
-        private ToolStripMenuItem thumbnails20X20ToolStripMenuItem;
+        private ToolStripMenuItem thumbnails200X200ToolStripMenuItem;
         private ToolStripMenuItem otherThumnailThemesToolStripMenuItem;
-        private ToolStripMenuItem thumbnails10X10ToolStripMenuItem1;
-        private ToolStripMenuItem thumbnails100X100ToolStripMenuItem1;
-        private ToolStripMenuItem thumbnails100X100ToolStripMenuItem2;
+        private ToolStripMenuItem thumbnails10X10ToolStripMenuItem;
+        private ToolStripMenuItem thumbnails500X500ToolStripMenuItem;
+        private ToolStripMenuItem thumbnails640X800ToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator22;
         private ToolStripMenuItem shrinkBy50PercentToolStripMenuItem;
         private ToolStripMenuItem shrinkBy75PercentToolStripMenuItem;
@@ -172,17 +172,17 @@ namespace MIA
         private ToolStripStatusLabel lblMsgLabel;
         private ToolStripButton toolbarLivePreviewToggle;
         private ToolStripMenuItem menuViewLivePreview;
-        private ToolStripButton toolStripButton1;
+        private ToolStripButton toolbarPrint;
         private ToolStripMenuItem printerSettingsToolStripMenuItem;
         private ToolStripMenuItem printPreviewToolStripMenuItem;
         private ToolStripMenuItem printToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator24;
         private PageSetupDialog pageSetupD;
-        private ToolStripButton toolStripButton2;
-        private ToolStripButton toolStripButton3;
+        private ToolStripButton toolbarBack;
+        private ToolStripButton toolbarForward;
         private ToolStripSeparator toolStripSeparator27;
         private ToolStripSeparator toolStripSeparator28;
-        private ToolStripButton toolStripButton4;
+        private ToolStripButton toolbarPrintPreview;
         private ToolStripMenuItem menuFileOpen;
         private ToolStripMenuItem menuFileOpenProject;
         private ToolStripMenuItem projectToolStripMenuItem;
@@ -217,7 +217,7 @@ namespace MIA
         private ToolStripSeparator toolStripSeparator10;
         private ToolStripMenuItem openFolderToolStripMenuItem;
         private ToolTip toolTipInfo;
-        private ToolStripButton toolStripButton5;
+        private ToolStripButton toolbarPosition;
         private ToolStripMenuItem contactSupportToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator32;
         private ToolStripMenuItem activateSoftwareToolStripMenuItem;
@@ -279,18 +279,18 @@ namespace MIA
             this.menuThemes = new ToolStripMenuItem();
             this.normalDefaultToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator18 = new ToolStripSeparator();
-            this.sStyleToolStripMenuItem1 = new ToolStripMenuItem();
-            this.toolStripMenuItem1 = new ToolStripMenuItem();
+            this.style1890sToolStripMenuItem = new ToolStripMenuItem();
+            this.style1940sToolStripMenuItem = new ToolStripMenuItem();
             this.otherOldSepiaThemsToolStripMenuItem = new ToolStripMenuItem();
             this.sepiaToneToolStripMenuItem = new ToolStripMenuItem();
-            this.sStyleWithWatermarkToolStripMenuItem1 = new ToolStripMenuItem();
+            this.style1940sWithWatermarkToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator19 = new ToolStripSeparator();
             this.blackAndWhiteGrayscaleToolStripMenuItem = new ToolStripMenuItem();
             this.blackAndWhiteMonochromeToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator20 = new ToolStripSeparator();
             this.corprateAndWatermarkToolStripMenuItem = new ToolStripMenuItem();
             this.otherWatermarkThemesToolStripMenuItem = new ToolStripMenuItem();
-            this.degAngleToolStripMenuItem = new ToolStripMenuItem();
+            this.corporateCopySimpleToolStripMenuItem = new ToolStripMenuItem();
             this.corporateWithCopyrightLogoToolStripMenuItem = new ToolStripMenuItem();
             this.copyrightLogoCenterToolStripMenuItem = new ToolStripMenuItem();
             this.copyrightLogoBottomRightToolStripMenuItem = new ToolStripMenuItem();
@@ -299,11 +299,11 @@ namespace MIA
             this.copyrightLogoCenteredInImageToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator21 = new ToolStripSeparator();
             this.thumbnails100X100ToolStripMenuItem = new ToolStripMenuItem();
-            this.thumbnails20X20ToolStripMenuItem = new ToolStripMenuItem();
+            this.thumbnails200X200ToolStripMenuItem = new ToolStripMenuItem();
             this.otherThumnailThemesToolStripMenuItem = new ToolStripMenuItem();
-            this.thumbnails10X10ToolStripMenuItem1 = new ToolStripMenuItem();
-            this.thumbnails100X100ToolStripMenuItem1 = new ToolStripMenuItem();
-            this.thumbnails100X100ToolStripMenuItem2 = new ToolStripMenuItem();
+            this.thumbnails10X10ToolStripMenuItem = new ToolStripMenuItem();
+            this.thumbnails500X500ToolStripMenuItem = new ToolStripMenuItem();
+            this.thumbnails640X800ToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator22 = new ToolStripSeparator();
             this.shrinkBy50PercentToolStripMenuItem = new ToolStripMenuItem();
             this.shrinkBy75PercentToolStripMenuItem = new ToolStripMenuItem();
@@ -338,12 +338,12 @@ namespace MIA
             this.toolbarAddDirectory = new ToolStripButton();
             this.toolbarDelete = new ToolStripButton();
             this.toolStripSeparator7 = new ToolStripSeparator();
-            this.toolStripButton2 = new ToolStripButton();
-            this.toolStripButton3 = new ToolStripButton();
+            this.toolbarBack = new ToolStripButton();
+            this.toolbarForward = new ToolStripButton();
             this.toolStripSeparator27 = new ToolStripSeparator();
             this.toolbarSave = new ToolStripButton();
-            this.toolStripButton1 = new ToolStripButton();
-            this.toolStripButton4 = new ToolStripButton();
+            this.toolbarPrint = new ToolStripButton();
+            this.toolbarPrintPreview = new ToolStripButton();
             this.toolStripSeparator28 = new ToolStripSeparator();
             this.toolbarDryRun = new ToolStripButton();
             this.toolbarStart = new ToolStripButton();
@@ -357,7 +357,7 @@ namespace MIA
             this.toolbarViewDetailedView = new ToolStripMenuItem();
             this.toolbarViewIconView = new ToolStripMenuItem();
             this.toolStripSeparator26 = new ToolStripSeparator();
-            this.toolStripButton5 = new ToolStripButton();
+            this.toolbarPosition = new ToolStripButton();
             this.statusStrip1 = new StatusStrip();
             this.cboMsgList = new ToolStripDropDownButton();
             this.lblMsgLabel = new ToolStripStatusLabel();
@@ -760,8 +760,8 @@ namespace MIA
             this.menuThemes.DropDownItems.AddRange(new ToolStripItem[] {
             this.normalDefaultToolStripMenuItem,
             this.toolStripSeparator18,
-            this.sStyleToolStripMenuItem1,
-            this.toolStripMenuItem1,
+            this.style1890sToolStripMenuItem,
+            this.style1940sToolStripMenuItem,
             this.otherOldSepiaThemsToolStripMenuItem,
             this.toolStripSeparator19,
             this.blackAndWhiteGrayscaleToolStripMenuItem,
@@ -771,7 +771,7 @@ namespace MIA
             this.otherWatermarkThemesToolStripMenuItem,
             this.toolStripSeparator21,
             this.thumbnails100X100ToolStripMenuItem,
-            this.thumbnails20X20ToolStripMenuItem,
+            this.thumbnails200X200ToolStripMenuItem,
             this.otherThumnailThemesToolStripMenuItem,
             this.toolStripSeparator22,
             this.shrinkBy50PercentToolStripMenuItem,
@@ -792,23 +792,23 @@ namespace MIA
             // 
             this.toolStripSeparator18.Name = "toolStripSeparator18";
             // 
-            // sStyleToolStripMenuItem1
+            // style1890sToolStripMenuItem
             // 
-            this.sStyleToolStripMenuItem1.Name = "sStyleToolStripMenuItem1";
-            this.sStyleToolStripMenuItem1.Text = "1890s Style";
-            this.sStyleToolStripMenuItem1.Click += new System.EventHandler(this.sStyleToolStripMenuItem1_Click);
+            this.style1890sToolStripMenuItem.Name = "style1890sToolStripMenuItem";
+            this.style1890sToolStripMenuItem.Text = "1890s Style";
+            this.style1890sToolStripMenuItem.Click += new System.EventHandler(this.style1890sToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // style1940sToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Text = "1940s Style";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.style1940sToolStripMenuItem.Name = "style1940sToolStripMenuItem";
+            this.style1940sToolStripMenuItem.Text = "1940s Style";
+            this.style1940sToolStripMenuItem.Click += new System.EventHandler(this.style1940sToolStripMenuItem_Click);
             // 
             // otherOldSepiaThemsToolStripMenuItem
             // 
             this.otherOldSepiaThemsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
             this.sepiaToneToolStripMenuItem,
-            this.sStyleWithWatermarkToolStripMenuItem1});
+            this.style1940sWithWatermarkToolStripMenuItem});
             this.otherOldSepiaThemsToolStripMenuItem.Name = "otherOldSepiaThemsToolStripMenuItem";
             this.otherOldSepiaThemsToolStripMenuItem.Text = "Other Old/Sepia Themes";
             // 
@@ -818,11 +818,11 @@ namespace MIA
             this.sepiaToneToolStripMenuItem.Text = "Sepia Tone";
             this.sepiaToneToolStripMenuItem.Click += new System.EventHandler(this.sepiaToneToolStripMenuItem_Click);
             // 
-            // sStyleWithWatermarkToolStripMenuItem1
+            // style1940sWithWatermarkToolStripMenuItem
             // 
-            this.sStyleWithWatermarkToolStripMenuItem1.Name = "sStyleWithWatermarkToolStripMenuItem1";
-            this.sStyleWithWatermarkToolStripMenuItem1.Text = "1940s Style with Watermark";
-            this.sStyleWithWatermarkToolStripMenuItem1.Click += new System.EventHandler(this.sStyleWithWatermarkToolStripMenuItem1_Click);
+            this.style1940sWithWatermarkToolStripMenuItem.Name = "style1940sWithWatermarkToolStripMenuItem";
+            this.style1940sWithWatermarkToolStripMenuItem.Text = "1940s Style with Watermark";
+            this.style1940sWithWatermarkToolStripMenuItem.Click += new System.EventHandler(this.style1940sWithWatermarkToolStripMenuItem_Click);
             // 
             // toolStripSeparator19
             // 
@@ -853,7 +853,7 @@ namespace MIA
             // otherWatermarkThemesToolStripMenuItem
             // 
             this.otherWatermarkThemesToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-            this.degAngleToolStripMenuItem,
+            this.corporateCopySimpleToolStripMenuItem,
             this.corporateWithCopyrightLogoToolStripMenuItem,
             this.copyrightLogoCenterToolStripMenuItem,
             this.copyrightLogoBottomRightToolStripMenuItem,
@@ -863,11 +863,11 @@ namespace MIA
             this.otherWatermarkThemesToolStripMenuItem.Name = "otherWatermarkThemesToolStripMenuItem";
             this.otherWatermarkThemesToolStripMenuItem.Text = "Other Watermark Themes";
             // 
-            // degAngleToolStripMenuItem
+            // corporateCopySimpleToolStripMenuItem
             // 
-            this.degAngleToolStripMenuItem.Name = "degAngleToolStripMenuItem";
-            this.degAngleToolStripMenuItem.Text = "Corporate Copy (Simple)";
-            this.degAngleToolStripMenuItem.Click += new System.EventHandler(this.degAngleToolStripMenuItem_Click);
+            this.corporateCopySimpleToolStripMenuItem.Name = "corporateCopySimpleToolStripMenuItem";
+            this.corporateCopySimpleToolStripMenuItem.Text = "Corporate Copy (Simple)";
+            this.corporateCopySimpleToolStripMenuItem.Click += new System.EventHandler(this.corporateCopySimpleToolStripMenuItem_Click);
             // 
             // corporateWithCopyrightLogoToolStripMenuItem
             // 
@@ -913,38 +913,38 @@ namespace MIA
             this.thumbnails100X100ToolStripMenuItem.Text = "Thumbnails 100 x 100";
             this.thumbnails100X100ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails100X100ToolStripMenuItem_Click);
             // 
-            // thumbnails20X20ToolStripMenuItem
+            // thumbnails200X200ToolStripMenuItem
             // 
-            this.thumbnails20X20ToolStripMenuItem.Name = "thumbnails20X20ToolStripMenuItem";
-            this.thumbnails20X20ToolStripMenuItem.Text = "Thumbnails 200 x 200";
-            this.thumbnails20X20ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails20X20ToolStripMenuItem_Click);
+            this.thumbnails200X200ToolStripMenuItem.Name = "thumbnails200X200ToolStripMenuItem";
+            this.thumbnails200X200ToolStripMenuItem.Text = "Thumbnails 200 x 200";
+            this.thumbnails200X200ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails200X200ToolStripMenuItem_Click);
             // 
             // otherThumnailThemesToolStripMenuItem
             // 
             this.otherThumnailThemesToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-            this.thumbnails10X10ToolStripMenuItem1,
-            this.thumbnails100X100ToolStripMenuItem1,
-            this.thumbnails100X100ToolStripMenuItem2});
+            this.thumbnails10X10ToolStripMenuItem,
+            this.thumbnails500X500ToolStripMenuItem,
+            this.thumbnails640X800ToolStripMenuItem});
             this.otherThumnailThemesToolStripMenuItem.Name = "otherThumnailThemesToolStripMenuItem";
             this.otherThumnailThemesToolStripMenuItem.Text = "Other Thumbnail Themes";
             // 
-            // thumbnails10X10ToolStripMenuItem1
+            // thumbnails10X10ToolStripMenuItem
             // 
-            this.thumbnails10X10ToolStripMenuItem1.Name = "thumbnails10X10ToolStripMenuItem1";
-            this.thumbnails10X10ToolStripMenuItem1.Text = "Thumbnails 10 x 10";
-            this.thumbnails10X10ToolStripMenuItem1.Click += new System.EventHandler(this.thumbnails10X10ToolStripMenuItem1_Click);
+            this.thumbnails10X10ToolStripMenuItem.Name = "thumbnails10X10ToolStripMenuItem";
+            this.thumbnails10X10ToolStripMenuItem.Text = "Thumbnails 10 x 10";
+            this.thumbnails10X10ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails10X10ToolStripMenuItem_Click);
             // 
-            // thumbnails100X100ToolStripMenuItem1
+            // thumbnails500X500ToolStripMenuItem
             // 
-            this.thumbnails100X100ToolStripMenuItem1.Name = "thumbnails100X100ToolStripMenuItem1";
-            this.thumbnails100X100ToolStripMenuItem1.Text = "Thumbnails 500 x 500";
-            this.thumbnails100X100ToolStripMenuItem1.Click += new System.EventHandler(this.thumbnails100X100ToolStripMenuItem1_Click);
+            this.thumbnails500X500ToolStripMenuItem.Name = "thumbnails500X500ToolStripMenuItem";
+            this.thumbnails500X500ToolStripMenuItem.Text = "Thumbnails 500 x 500";
+            this.thumbnails500X500ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails500X500ToolStripMenuItem_Click);
             // 
-            // thumbnails100X100ToolStripMenuItem2
+            // thumbnails640X800ToolStripMenuItem
             // 
-            this.thumbnails100X100ToolStripMenuItem2.Name = "thumbnails100X100ToolStripMenuItem2";
-            this.thumbnails100X100ToolStripMenuItem2.Text = "Thumbnails 640 x 800";
-            this.thumbnails100X100ToolStripMenuItem2.Click += new System.EventHandler(this.thumbnails100X100ToolStripMenuItem2_Click);
+            this.thumbnails640X800ToolStripMenuItem.Name = "thumbnails640X800ToolStripMenuItem";
+            this.thumbnails640X800ToolStripMenuItem.Text = "Thumbnails 640 x 800";
+            this.thumbnails640X800ToolStripMenuItem.Click += new System.EventHandler(this.thumbnails640X800ToolStripMenuItem_Click);
             // 
             // toolStripSeparator22
             // 
@@ -1142,12 +1142,12 @@ namespace MIA
             this.toolbarAddDirectory,
             this.toolbarDelete,
             this.toolStripSeparator7,
-            this.toolStripButton2,
-            this.toolStripButton3,
+            this.toolbarBack,
+            this.toolbarForward,
             this.toolStripSeparator27,
             this.toolbarSave,
-            this.toolStripButton1,
-            this.toolStripButton4,
+            this.toolbarPrint,
+            this.toolbarPrintPreview,
             this.toolStripSeparator28,
             this.toolbarDryRun,
             this.toolbarStart,
@@ -1159,7 +1159,7 @@ namespace MIA
             this.toolStripSeparator9,
             this.toolbarView,
             this.toolStripSeparator26,
-            this.toolStripButton5});
+            this.toolbarPosition});
             this.toolStrip1.Location = new System.Drawing.Point(3, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Text = "toolStrip1";
@@ -1186,17 +1186,17 @@ namespace MIA
             // 
             this.toolStripSeparator7.Name = "toolStripSeparator7";
             // 
-            // toolStripButton2
+            // toolbarBack
             // 
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Text = "< Back";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolbarBack.Name = "toolbarBack";
+            this.toolbarBack.Text = "< Back";
+            this.toolbarBack.Click += new System.EventHandler(this.toolbarBack_Click);
             // 
-            // toolStripButton3
+            // toolbarForward
             // 
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Text = "Forward >";
-            this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.toolbarForward.Name = "toolbarForward";
+            this.toolbarForward.Text = "Forward >";
+            this.toolbarForward.Click += new System.EventHandler(this.toolbarForward_Click);
             // 
             // toolStripSeparator27
             // 
@@ -1208,17 +1208,17 @@ namespace MIA
             this.toolbarSave.Text = "Save";
             this.toolbarSave.Click += new System.EventHandler(this.toolbarSave_Click);
             // 
-            // toolStripButton1
+            // toolbarPrint
             // 
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Text = "Print";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolbarPrint.Name = "toolbarPrint";
+            this.toolbarPrint.Text = "Print";
+            this.toolbarPrint.Click += new System.EventHandler(this.toolbarPrint_Click);
             // 
-            // toolStripButton4
+            // toolbarPrintPreview
             // 
-            this.toolStripButton4.Name = "toolStripButton4";
-            this.toolStripButton4.Text = "Print Preview";
-            this.toolStripButton4.Click += new System.EventHandler(this.toolStripButton4_Click);
+            this.toolbarPrintPreview.Name = "toolbarPrintPreview";
+            this.toolbarPrintPreview.Text = "Print Preview";
+            this.toolbarPrintPreview.Click += new System.EventHandler(this.toolbarPrintPreview_Click);
             // 
             // toolStripSeparator28
             // 
@@ -1293,11 +1293,11 @@ namespace MIA
             // 
             this.toolStripSeparator26.Name = "toolStripSeparator26";
             // 
-            // toolStripButton5
+            // toolbarPosition
             // 
-            this.toolStripButton5.Name = "toolStripButton5";
-            this.toolStripButton5.Text = "Position";
-            this.toolStripButton5.Click += new System.EventHandler(this.toolStripButton5_Click);
+            this.toolbarPosition.Name = "toolbarPosition";
+            this.toolbarPosition.Text = "Position";
+            this.toolbarPosition.Click += new System.EventHandler(this.toolbarPosition_Click);
             // 
             // statusStrip1
             // 

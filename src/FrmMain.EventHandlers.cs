@@ -95,7 +95,7 @@ namespace MIA
             importImageFromProjectPath();
         }
 
-        private void sStyleToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void style1890sToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Old1890s);
         }
@@ -105,7 +105,7 @@ namespace MIA
             SetTheme(ImageTheme.Normal);
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void style1940sToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Old1940s);
         }
@@ -115,7 +115,7 @@ namespace MIA
             SetTheme(ImageTheme.SepiaDefault);
         }
 
-        private void sStyleWithWatermarkToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void style1940sWithWatermarkToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Old1940sWatermark);
         }
@@ -135,7 +135,7 @@ namespace MIA
             SetTheme(ImageTheme.CorprateCopy);
         }
 
-        private void degAngleToolStripMenuItem_Click(object sender, EventArgs e)
+        private void corporateCopySimpleToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.CorprateCopySimple);
         }
@@ -170,22 +170,22 @@ namespace MIA
             SetTheme(ImageTheme.Thumbnails100X100);
         }
 
-        private void thumbnails20X20ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void thumbnails200X200ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Thumbnails200X200);
         }
 
-        private void thumbnails10X10ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void thumbnails10X10ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Thumbnails10X10);
         }
 
-        private void thumbnails100X100ToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void thumbnails500X500ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Thumbnails500X500);
         }
 
-        private void thumbnails100X100ToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void thumbnails640X800ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetTheme(ImageTheme.Thumbnails640X800);
         }
@@ -236,7 +236,7 @@ namespace MIA
             Print();
         }
 
-        private void toolStripButton4_Click(object sender, EventArgs e)
+        private void toolbarPrintPreview_Click(object sender, EventArgs e)
         {
             PrintPreview();
         }
@@ -306,12 +306,12 @@ namespace MIA
             livePreviewToggle();
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolbarBack_Click(object sender, EventArgs e)
         {
             scrollBack();
         }
 
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void toolbarForward_Click(object sender, EventArgs e)
         {
             scrollForward();
         }
@@ -722,7 +722,7 @@ namespace MIA
 
         }
 
-        private void toolStripButton5_Click(object sender, EventArgs e)
+        private void toolbarPosition_Click(object sender, EventArgs e)
         {
             // Opens the position editor seeded with the current watermark coordinates. The values
             // are read back after the dialog closes, whichever way it was closed.

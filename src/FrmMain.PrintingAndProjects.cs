@@ -859,7 +859,7 @@ namespace MIA
             Application.Exit();
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolbarPrint_Click(object sender, EventArgs e)
         {
             this.Print();
         }

@@ -259,7 +259,7 @@ namespace MIA.Tests
                         RadioButton[,] cells = F<RadioButton[,]>(d, "positions");
                         preselected = cells[2, 2].Checked;
                         cells[0, 0].Checked = true;
-                    }, "btnOK", () => Call(frm, "toolStripButton5_Click"));
+                    }, "btnOK", () => Call(frm, "toolbarPosition_Click"));
                     Assert.True(preselected);
                     Assert.Equal(LeftCenterRight.Left, props.WatermarkImageXPos);
                     Assert.Equal(TopCenterBottom.Top, props.WatermarkImageYPos);
@@ -270,7 +270,7 @@ namespace MIA.Tests
                     Assert.True(bottomRight.G > 200 && bottomRight.B > 200, bottomRight.ToString());
 
                     Drive<PositionEditor>(d => F<RadioButton[,]>(d, "positions")[1, 1].Checked = true,
-                        "btnCancel", () => Call(frm, "toolStripButton5_Click"));
+                        "btnCancel", () => Call(frm, "toolbarPosition_Click"));
                     Assert.Equal(LeftCenterRight.Left, props.WatermarkImageXPos);
                     Assert.Equal(TopCenterBottom.Top, props.WatermarkImageYPos);
                 }

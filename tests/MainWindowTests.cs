@@ -168,12 +168,12 @@ namespace MIA.Tests
                 Assert.Equal(4, list.Items.Count);
                 // The back and forward buttons step through the list, and the preview follows.
                 Select(m, 1);
-                Click(m, "toolStripButton3");
+                Click(m, "toolbarForward");
                 Assert.Equal(2, list.FocusedItem.Index);
                 Assert.Equal(new Size(40, 30), Preview(m).Size);
-                Click(m, "toolStripButton2");
+                Click(m, "toolbarBack");
                 Assert.Equal(new Size(20, 20), Preview(m).Size);
-                Click(m, "toolStripButton2");
+                Click(m, "toolbarBack");
                 Assert.Equal(0, list.FocusedItem.Index);
                 Assert.Equal(new Size(40, 30), Preview(m).Size);
                 // Remove asks first: No keeps the row, Yes removes it.
@@ -249,14 +249,14 @@ namespace MIA.Tests
         {
             string dir = Pictures();
             // Menu entry (~ stands for ToolStripMenuItem) = the theme its handler sets.
-            string themes = "normalDefault~=Normal sStyle~1=Old1890s toolStripMenuItem1=Old1940s sepiaTone~=SepiaDefault "
-                + "sStyleWithWatermark~1=Old1940sWatermark blackAndWhiteGrayscale~=GrayscalePhoto "
-                + "blackAndWhiteMonochrome~=BlackAndWhitePhoto corprateAndWatermark~=CorprateCopy degAngle~=CorprateCopySimple "
+            string themes = "normalDefault~=Normal style1890s~=Old1890s style1940s~=Old1940s sepiaTone~=SepiaDefault "
+                + "style1940sWithWatermark~=Old1940sWatermark blackAndWhiteGrayscale~=GrayscalePhoto "
+                + "blackAndWhiteMonochrome~=BlackAndWhitePhoto corprateAndWatermark~=CorprateCopy corporateCopySimple~=CorprateCopySimple "
                 + "copyrightLogoCenter~=CopyrightLogoDefaultCenter copyrightLogoToFitI~=CopyrightLogoToFitCenter "
                 + "copyrightLogoBottomRight~=CopyrightLogoDefaultBottomRight corporateWithCopyrightLogo~=CorprateCopyWithCopyLogo "
                 + "copyrightLogoCenteredInImage~=CopyrightLogoTextBasedCentered thumbnails100X100~=Thumbnails100X100 "
-                + "thumbnails20X20~=Thumbnails200X200 thumbnails10X10~1=Thumbnails10X10 thumbnails100X100~1=Thumbnails500X500 "
-                + "thumbnails100X100~2=Thumbnails640X800 shrinkBy50Percent~=ShrinkBy50Percent "
+                + "thumbnails200X200~=Thumbnails200X200 thumbnails10X10~=Thumbnails10X10 thumbnails500X500~=Thumbnails500X500 "
+                + "thumbnails640X800~=Thumbnails640X800 shrinkBy50Percent~=ShrinkBy50Percent "
                 + "shrinkBy75Percent~=ShrinkBy75Percent reduceFileSizeMaintainQuality~=ReduceSizeMaintainQuality "
                 + "reduceFileSizeLoseQuality~=ReduceSizeAbuseQuality";
             Ui.Run(() =>

@@ -1252,8 +1252,7 @@ namespace MIA.Classes
             // Reads the file into memory, so it can be deleted or overwritten on the next run; the
             // image keeps reading from that memory stream, which stays open with it.
             MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
-            System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-            return img;
+            return System.Drawing.Image.FromStream(ms);
         }
 
         /// <summary>
@@ -1517,8 +1516,7 @@ namespace MIA.Classes
 
             // This loaded image replaces the pipeline result. Later width, height and saving all
             // refer to the re-encoded pixels.
-            System.Drawing.Image img = readImageFromStream(TEMP_FILE_PATH);
-            return img;
+            return readImageFromStream(TEMP_FILE_PATH);
         }
 
         /// <summary>

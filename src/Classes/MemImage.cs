@@ -17,8 +17,7 @@ namespace MIA.Classes
 		/// </summary>
 		public static Image LoadFromFileNoLock(string filename) {
 			MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
-			Image img = Image.FromStream(ms);
-			return img;
+			return Image.FromStream(ms);
 		}
 
 		/// <summary>

@@ -397,9 +397,7 @@ namespace MIA.UserControls
             //Reading the file into memory keeps the image file from being locked; the image keeps
             //reading from the memory stream, which stays open with it
             MemoryStream ms = new MemoryStream(File.ReadAllBytes(filename));
-            Image temp = Image.FromStream(ms);
-
-            return temp;
+            return Image.FromStream(ms);
         }
 
         private void ScrollablePictureBox_Load(object sender, EventArgs e)

@@ -698,7 +698,7 @@ namespace MIA.UserControls
             this.DoubleBuffered = true;
             this.Name = "ImageObjectPropertyGrid";
             this.Size = new System.Drawing.Size(293, 700);
-            this.Load += new System.EventHandler(this.ImageObjcetpropertyGrid1_Load);
+            this.Load += new System.EventHandler(this.ImageObjectPropertyGrid_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);

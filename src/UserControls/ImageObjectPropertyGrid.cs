@@ -598,7 +598,7 @@ namespace MIA.UserControls
         }
         #endregion
 
-        private void ImageObjcetpropertyGrid1_Load(object sender, EventArgs e)
+        private void ImageObjectPropertyGrid_Load(object sender, EventArgs e)
         {
 
         }
